@@ -1,0 +1,177 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Breakable wall (6) that the player breaks by walking into it from the left or from below. Walls
+/// marked 66 crumble and pass 66 on to the right and upper neighbours.
+/// </summary>
+public class BreakWall2csd2 : MonoBehaviour
+{
+    private Vector3 pos;
+    private float speed = 0.1f;
+    private Animator anim;
+    private Animator anim2;
+    public GameObject player;
+    private int x ; 
+    private int y ;
+    private float t;
+    private bool boxf = false;
+    public Level2csd2Manager brd;
+    public Sw sw;
+    public Sprite brkw1;
+    public Sprite brkw2;
+    public Sprite brkw3;
+    // Start is called before the first frame update
+    void Start()
+    {
+        pos = transform.position;
+        x = (int)pos.x;
+        y = (int)pos.y;
+        // Registers this wall as 6 on the grid; x and y are fixed here and never change.
+        brd.array2D[x,y] = 6;
+        anim = player.GetComponent<Animator>();
+        anim2 = GetComponent<Animator>();
+
+    }
+    private void Update()
+    {
+        // 66 means the chain has reached this wall. tst2 is started on every frame until it sets
+        // the cell to 0 after 0.07 s, so several coroutines may overlap.
+        if (brd.array2D[x, y] == 66)
+        {
+            StartCoroutine(tst2());
+        }
+        // The check on the cell still being 6 stops the break from restarting on later frames once
+        // tst has set the cell to 0.
+        if ((Input.GetKey("d")|| sw.dir == 6)  && player.transform.position == brd.pospl && brd.array2D[(int)pos.x - 1, (int)pos.y] == 3 && brd.array2D[(int)pos.x, (int)pos.y] == 6)
+        {
+            StartCoroutine(tst());
+            Destroy(gameObject, 0.7f);
+        }
+
+        // Moving left or down toward the wall only changes the player's sprite; it does not break
+        // the wall.
+        if ((Input.GetKey("a") || sw.dir == 4)  && player.transform.position == brd.pospl && brd.array2D[(int)pos.x + 1, (int)pos.y] == 3)
+        {
+            player.gameObject.GetComponent<SpriteRenderer>().sprite = brd.l2;
+        }
+        if ((Input.GetKey("w") || sw.dir == 8)  && player.transform.position == brd.pospl && brd.array2D[(int)pos.x, (int)pos.y - 1] == 3 && brd.array2D[(int)pos.x, (int)pos.y] == 6)
+        {
+            player.gameObject.GetComponent<SpriteRenderer>().sprite = brd.u2;
+            StartCoroutine(tstw());
+            Destroy(gameObject, 0.7f);
+        }
+        if ((Input.GetKey("s") || sw.dir == 2)  && player.transform.position == brd.pospl && brd.array2D[(int)pos.x, (int)pos.y + 1] == 3)
+        {
+            player.gameObject.GetComponent<SpriteRenderer>().sprite = brd.d2;
+        }
+    }
+    /// <summary>
+    /// The chain spreads only to the right (x+1) and up (y+1) neighbours, and only to those that
+    /// are still 6.
+    /// </summary>
+    IEnumerator tst2()
+    {
+        yield return new WaitForSeconds(0.07f);
+        if(brd.array2D[x+1,y] == 6)
+        {
+            brd.array2D[x + 1, y] = 66;
+        }
+        if (brd.array2D[x, y+1] == 6)
+        {
+            brd.array2D[x, y + 1] = 66;
+
+        }
+        brd.array2D[x, y] = 0;
+        anim2.Play("breakwalldest");
+        Destroy(gameObject, 0.3f);
+    }
+    /// <summary>
+    /// Freezes boxes through almove, clears the cell at once, and sets the right neighbour to 66.
+    /// It then runs the player's two-step strike with the wall's three crack frames 0.2 s apart,
+    /// about 0.6 s in total, before the 0.7 s destroy.
+    /// </summary>
+    IEnumerator tst()
+    {
+        brd.almove = false;
+        brd.array2D[x, y] = 0;
+        if(brd.array2D[x+1,y] == 6)
+        {
+            brd.array2D[x + 1, y] = 66;
+        }
+        anim.SetBool("panimright", false);
+        anim.SetBool("panimleft", false);
+        anim.SetBool("left1", false);
+        anim.SetBool("left2", false);
+        anim.SetBool("right1", false);
+        anim.SetBool("right2", false);
+        anim.SetBool("rz1", false);
+        anim.SetBool("rz2", false);
+        anim.SetBool("lz1", false);
+        anim.SetBool("lz2", false);
+        anim.SetBool("top1", false);
+        anim.SetBool("top2", false);
+        anim.SetBool("topn", false);
+        anim.SetBool("bot1", false);
+        anim.SetBool("bot2", false);
+        anim.SetBool("botn", false);
+        anim.SetBool("pmr1", true);
+        anim.SetBool("pmr2", false);
+        anim.SetBool("right2", false);
+        yield return new WaitForSeconds(0.2f);
+        anim.SetBool("pmr1", false);
+        anim.SetBool("right2", false);
+        anim.SetBool("pmr2", true);
+        anim2.Play("brkw1");
+        yield return new WaitForSeconds(0.2f);
+        anim.SetBool("pmr2", false);
+        anim2.Play("brkw2");
+        yield return new WaitForSeconds(0.2f);
+        anim2.Play("brkw3");
+        brd.almove = true;
+    }
+    /// <summary>
+    /// Same as tst, but started by an upward press, so the chain goes to the cell above. The player
+    /// still uses the pmr strike flags.
+    /// </summary>
+    IEnumerator tstw()
+    {
+        brd.almove = false;
+        brd.array2D[x, y] = 0;
+        if (brd.array2D[x, y + 1] == 6)
+        {
+            brd.array2D[x, y + 1] = 66;
+        }
+        anim.SetBool("panimright", false);
+        anim.SetBool("panimleft", false);
+        anim.SetBool("left1", false);
+        anim.SetBool("left2", false);
+        anim.SetBool("right1", false);
+        anim.SetBool("right2", false);
+        anim.SetBool("rz1", false);
+        anim.SetBool("rz2", false);
+        anim.SetBool("lz1", false);
+        anim.SetBool("lz2", false);
+        anim.SetBool("top1", false);
+        anim.SetBool("top2", false);
+        anim.SetBool("topn", false);
+        anim.SetBool("bot1", false);
+        anim.SetBool("bot2", false);
+        anim.SetBool("botn", false);
+        anim.SetBool("pmr1", true);
+        anim.SetBool("pmr2", false);
+        anim.SetBool("right2", false);
+        yield return new WaitForSeconds(0.2f);
+        anim.SetBool("pmr1", false);
+        anim.SetBool("right2", false);
+        anim.SetBool("pmr2", true);
+        anim2.Play("brkw1");
+        yield return new WaitForSeconds(0.2f);
+        anim.SetBool("pmr2", false);
+        anim2.Play("brkw2");
+        yield return new WaitForSeconds(0.2f);
+        anim2.Play("brkw3");
+        brd.almove = true;
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component that carries no behaviour of its own.
+/// </summary>
+public class Dver1 : MonoBehaviour
+{
+}

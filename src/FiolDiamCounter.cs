@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class FiolDiamCounter : MonoBehaviour
+{
+    Text mtext;
+    public Act1LevManager brd;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        mtext = GetComponent<Text>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        int k = brd.fiolCoinAmount;
+        // Shows collected over total, for example "2/5".
+        mtext.text = k + "/" + brd.vsegoFiolCoint;
+    }
+}
