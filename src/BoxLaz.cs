@@ -9,7 +9,7 @@ public class BoxLaz : MonoBehaviour
     private Vector3 pos;
     public GameObject player;
     public Sw sw;
-    public Level3lazManager brd;
+    public Level2Manager brd;
     private float speed = 5f;
 
     // Start is called before the first frame update

@@ -12,7 +12,7 @@ public class Boxcdsm : MonoBehaviour
     private Animator animator;
     public GameObject player;
     public Sw sw;
-    public Level2cdsmManager brd;
+    public Level2Manager brd;
     private float speed = 5f;
 
     void Start()

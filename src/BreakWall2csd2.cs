@@ -17,7 +17,7 @@ public class BreakWall2csd2 : MonoBehaviour
     private int y ;
     private float t;
     private bool boxf = false;
-    public Level2csd2Manager brd;
+    public Level2Manager brd;
     public Sw sw;
     public Sprite brkw1;
     public Sprite brkw2;

@@ -16,7 +16,7 @@ public class BreakWallcsd2mines1 : MonoBehaviour
     private int y;
     private float t;
     private bool boxf = false;
-    public Level2csdm1Manager brd;
+    public Level2Manager brd;
     public Sw sw;
    public Sprite brkw1;
    public Sprite brkw2;

@@ -11,7 +11,7 @@ public class Diamond2csdmines1 : MonoBehaviour
     private int x;
     private int y;
     // Drugoe
-    public Level2csdm1Manager brd;
+    public Level2Manager brd;
     public Sw sw;
 
 

@@ -13,7 +13,7 @@ public class Diamond2sds2 : MonoBehaviour
     int x;
     int y;
     // Drugoe
-    public Level2csd2Manager brd;
+    public Level2Manager brd;
     public Sw sw;
     private float speed = 5f;
     public bool ff = true;

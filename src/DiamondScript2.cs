@@ -10,7 +10,7 @@ public class DiamondScript2 : MonoBehaviour
     int x;
     int y;
     // Drugoe
-    public Level12Manager brd;
+    public Level2Manager brd;
     public Sw sw;
     private float speed = 5f;
     public bool ff = true;

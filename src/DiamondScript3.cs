@@ -10,7 +10,7 @@ public class DiamondScript3 : MonoBehaviour
     private int x;
     private int y;
     // Drugoe
-    public Level13Manager brd;
+    public Level2Manager brd;
     public Sw sw;
     private float t = 0;
     private bool boxf = false;

@@ -7,7 +7,7 @@ public class DiamondScript4 : MonoBehaviour
     Vector3 pos;
     Animator animator;
     int x, y;
-    public Level14Manager brd;
+    public Level2Manager brd;
     public Sw sw;
 
     // Start is called before the first frame update

@@ -7,7 +7,7 @@ public class DiamondScript5 : MonoBehaviour
     Vector3 pos;
     Animator animator;
     int x, y;
-    public Level15Manager brd;
+    public Level2Manager brd;
 
     // Start is called before the first frame update
     void Start()

@@ -8,7 +8,7 @@ public class DiamondScript6 : MonoBehaviour
     public Actor actor;
     Animator animator;
     int x, y;
-    public Level16Manager brd;
+    public Level2Manager brd;
     public Sw sw;
 
     // Start is called before the first frame update

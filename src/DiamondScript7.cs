@@ -8,7 +8,7 @@ public class DiamondScript7 : MonoBehaviour
     public Actor actor;
     Animator animator;
     int x, y;
-    public Level17Manager brd;
+    public Level2Manager brd;
     public Sw sw;
 
     // Start is called before the first frame update

@@ -10,7 +10,7 @@ public class DiamondcsdmScript : MonoBehaviour
     private int x;
     private int y;
     // Drugoe
-    public Level2cdsmManager brd;
+    public Level2Manager brd;
     public Sw sw;
     
     // Start is called before the first frame update

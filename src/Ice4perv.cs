@@ -9,7 +9,7 @@ public class Ice4perv : MonoBehaviour
     private Animator animator;
     private int x;
     private int y;
-    public Level4Pervuy brd;
+    public Level2Manager brd;
     void Start()
     {
         animator = GetComponent<Animator>();

@@ -30,6 +30,7 @@ public Camera mcamera;
     public GameObject wall;
     public GameObject player;
     public SpriteRenderer spr;
+    public Sprite l2, r2, u2, d2;
     public bool almove = true;
     public bool fgf=true;
     public bool fgm = true;

@@ -25,7 +25,7 @@ public class MinecsdmScript:MonoBehaviour
     public Sw sw;
     public int km;
     public bool almove = true;
-    public Level2cdsmManager brd;
+    public Level2Manager brd;
     void Start()
     {
 

@@ -8,7 +8,7 @@ using UnityEngine;
 public class SWDaugter2 : MonoBehaviour
 {
     public SpriteRenderer spr;
-    public Level14Manager brd;
+    public Level2Manager brd;
     public SWScript SWitch;
     public Sprite swup;
     public Sprite swser;

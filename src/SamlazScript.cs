@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class SamlazScript : MonoBehaviour
 {
-    public Level3lazManager brd;
+    public Level2Manager brd;
     private Vector3 pos;
     private Vector3 posp;
     private Vector3 posl1;

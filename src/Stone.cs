@@ -10,7 +10,7 @@ public class Stone : MonoBehaviour {
     public bool vl;  
     public GameObject player;
     public Sw sw;
-    public Level12Manager brd;
+    public Level2Manager brd;
     private float speed = 5;
     private float xa = 1;
 

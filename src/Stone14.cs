@@ -9,7 +9,7 @@ public class Stone14 : MonoBehaviour {
     public bool vl;
     public GameObject player;
     public Sw sw;
-    public Level14Manager brd;
+    public Level2Manager brd;
     private float speed = 5;
     private float xa = 1;
 

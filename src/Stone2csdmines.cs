@@ -12,7 +12,7 @@ public class Stone2csdmines : MonoBehaviour
     public bool vl = false;
     public GameObject player;
     public Sw sw;
-    public Level2cdsmManager brd;
+    public Level2Manager brd;
  
 
     float speed = 5.0f;

@@ -8,7 +8,7 @@ public class WebDestcsdmines1 : MonoBehaviour
     private Animator animator;
     private int x;
     private int y;
-    public Level2csdm1Manager brd;
+    public Level2Manager brd;
     // Use this for initialization
     void Start()
     {

@@ -8,7 +8,7 @@ public class WebDestr2csd2 : MonoBehaviour
     private Animator animator;
     private int x;
     private int y;
-    public Level2csd2Manager brd;
+    public Level2Manager brd;
     // Use this for initialization
     void Start()
     {

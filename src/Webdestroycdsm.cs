@@ -8,7 +8,7 @@ public class Webdestroycdsm : MonoBehaviour
     private Animator animator;
     private int x;
     private int y;
-    public Level2cdsmManager brd;
+    public Level2Manager brd;
 
     // Use this for initialization
     void Start()

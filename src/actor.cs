@@ -9,7 +9,7 @@ public class Actor : MonoBehaviour
     public Vector3 pos;
     Animator anim;
     public Sw sw;
-    public NewBehaviourScript1 brd;
+    public Level2Manager brd;
     public bool almove;
     public bool actf;
     private int x;

@@ -1,0 +1,127 @@
+using System;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Builds a level scene in code as its scene file would, on the engine stand-in, and plays it.
+/// </summary>
+static class Scene
+{
+    public const float Dt = 0.05f;
+
+    /// <summary>A layout: edge walls 1 around floor 0, the player's 3, then the given cells.</summary>
+    public static string Layout(int w, int h, int px, int py, params (int x, int y, int code)[] cells)
+    {
+        var g = new int[w, h];
+        for (int x = 0; x < w; x++)
+            for (int y = 0; y < h; y++)
+                g[x, y] = x == 0 || y == 0 || x == w - 1 || y == h - 1 ? 1 : 0;
+        g[px, py] = 3;
+        foreach (var c in cells)
+            g[c.x, c.y] = c.code;
+        var text = new StringBuilder();
+        for (int x = 0; x < w; x++)
+        {
+            for (int y = 0; y < h; y++)
+                text.Append(y == 0 ? "" : ",").Append(g[x, y]);
+            if (x < w - 1)
+                text.Append('\n');
+        }
+        return text.ToString();
+    }
+
+    /// <summary>A new empty scene with this name, its layout written where Resources.Load reads.</summary>
+    public static void New(string name, string layout)
+    {
+        Host.Reset();
+        PlayerPrefs.DeleteAll();
+        Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "Resources"));
+        File.WriteAllText(Path.Combine(AppContext.BaseDirectory, "Resources", name + ".txt"), layout);
+        SceneManager.LoadScene(name);
+    }
+
+    /// <summary>An object at a cell with a sprite, an animator, an audio source and T.</summary>
+    public static T Add<T>(float x = -5, float y = -5) where T : Component, new()
+    {
+        var go = new GameObject(typeof(T).Name);
+        go.transform.position = new Vector3(x, y, -1);
+        go.AddComponent<SpriteRenderer>();
+        go.AddComponent<Animator>();
+        go.AddComponent<AudioSource>();
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
+    }
+
+    public static GameObject Ui()
+    {
+        var ui = new GameObject("ui");
+        ui.SetActive(false);
+        return ui;
+    }
+
+    public static Act1LevManager Act1(string name, string layout)
+    {
+        New(name, layout);
+        var m = Add<Act1LevManager>();
+        m.sw = Add<Sw>();
+        m.pscrpt = Add<PauseScript>();
+        m.mcamera = Add<Camera>();
+        m.player = Add<SpriteRenderer>().gameObject;
+        m.spr = m.player.GetComponent<SpriteRenderer>();
+        m.edgewall = new GameObject("edgewall");
+        m.wall = new GameObject("wall");
+        m.wall.AddComponent<SpriteRenderer>();
+        m.backgr = new GameObject("backgr");
+        m.almove = true;
+        return m;
+    }
+
+    public static Level2Manager Level2(string name, params (int x, int y, int code)[] cells)
+    {
+        New(name, Layout(50, 50, 6, 30, cells));
+        var m = Add<Level2Manager>();
+        m.sw = Add<Sw>();
+        m.pscrpt = Add<PauseScript>();
+        m.mcamera = Add<Camera>();
+        m.player = Add<SpriteRenderer>().gameObject;
+        m.spr = m.player.GetComponent<SpriteRenderer>();
+        m.edgewall = new GameObject("edgewall");
+        m.wall = new GameObject("wall");
+        m.backgr = new GameObject("backgr");
+        return m;
+    }
+
+    public static void Run(float seconds)
+    {
+        for (float t = 0; t < seconds; t += Dt)
+            Host.Frame(Dt);
+    }
+
+    /// <summary>Holds a key until the player rests on a new cell (at most 5 s), then lets it go.</summary>
+    public static void Step(Act1LevManager m, string key)
+    {
+        Hold(key, () => m.pospl, m.player, () => m.fg & m.fgf & m.fgm);
+    }
+
+    public static void Step(Level2Manager m, string key)
+    {
+        Hold(key, () => m.pospl, m.player, () => m.fg & m.fgf & m.fgm);
+    }
+
+    static void Hold(string key, Func<Vector3> target, GameObject player, Func<bool> flags)
+    {
+        Vector3 from = target();
+        Input.Press(key);
+        for (int i = 0; i < 100; i++)
+        {
+            Host.Frame(Dt);
+            if (player.transform.position == target() && target() != from && flags())
+                break;
+        }
+        Input.Release(key);
+        Host.Frame(Dt);
+    }
+}
