@@ -34,13 +34,13 @@ static class Scene
         return text.ToString();
     }
 
-    /// <summary>A new empty scene with this name, its layout written where Resources.Load reads.</summary>
-    public static void New(string name, string layout)
+    /// <summary>A new empty scene with this name, its layout (if given) written where Resources.Load reads.</summary>
+    public static void New(string name, string layout = null)
     {
         Host.Reset();
         PlayerPrefs.DeleteAll();
-        Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "Resources"));
-        File.WriteAllText(Path.Combine(AppContext.BaseDirectory, "Resources", name + ".txt"), layout);
+        if (layout != null)
+            File.WriteAllText(Path.Combine(AppContext.BaseDirectory, "Resources", name + ".txt"), layout);
         SceneManager.LoadScene(name);
     }
 
@@ -81,7 +81,7 @@ static class Scene
 
     public static Level2Manager Level2(string name, params (int x, int y, int code)[] cells)
     {
-        New(name, Layout(50, 50, 6, 30, cells));
+        New(name, name == "csd1" ? null : Layout(50, 50, 6, 30, cells));
         var m = Add<Level2Manager>();
         m.sw = Add<Sw>();
         m.pscrpt = Add<PauseScript>();
