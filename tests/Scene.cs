@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -55,11 +56,40 @@ static class Scene
         return go.GetComponent<T>() ?? go.AddComponent<T>();
     }
 
-    public static GameObject Ui()
+    /// <summary>An inactive object (a menu, an overlay, an item) with a sprite and an animator.</summary>
+    public static GameObject Ui(string name)
     {
-        var ui = new GameObject("ui");
+        var ui = new GameObject(name);
+        ui.AddComponent<SpriteRenderer>();
+        ui.AddComponent<Animator>();
         ui.SetActive(false);
         return ui;
+    }
+
+    /// <summary>
+    /// A level object T at a cell, its Inspector fields filled as in a level: the manager, its
+    /// player and Sw, a 1 s clip, a blank sprite, and a Ui object for every other GameObject.
+    /// </summary>
+    public static T Put<T>(MonoBehaviour brd, float x, float y) where T : Component, new()
+    {
+        T c = Add<T>(x, y);
+        foreach (FieldInfo f in typeof(T).GetFields())
+        {
+            Type t = f.FieldType;
+            if (t.IsInstanceOfType(brd))
+                f.SetValue(c, brd);
+            else if (t == typeof(Sw) || f.Name == "player")
+                f.SetValue(c, brd.GetType().GetField(t == typeof(Sw) ? "sw" : "player").GetValue(brd));
+            else if (f.GetValue(c) != null)
+                continue;
+            else if (t == typeof(AudioClip))
+                f.SetValue(c, new AudioClip { length = 1f });
+            else if (t == typeof(Sprite))
+                f.SetValue(c, new Sprite { name = f.Name });
+            else if (t == typeof(GameObject))
+                f.SetValue(c, Ui(f.Name));
+        }
+        return c;
     }
 
     public static Act1LevManager Act1(string name, string layout)
@@ -92,6 +122,13 @@ static class Scene
         m.wall = new GameObject("wall");
         m.backgr = new GameObject("backgr");
         return m;
+    }
+
+    /// <summary>The cell an object stands on (its position rounded).</summary>
+    public static (int, int) Cell(Component c)
+    {
+        Vector3 p = c.transform.position;
+        return ((int)Math.Round(p.x), (int)Math.Round(p.y));
     }
 
     public static void Run(float seconds)

@@ -65,7 +65,7 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : class
 		{
 			foreach (Component c in components)
-				if (c is T t && !c.destroyed)
+				if (c is T t)
 					return t;
 			return null;
 		}

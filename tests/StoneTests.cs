@@ -1,0 +1,71 @@
+using UnityEngine;
+using Xunit;
+
+public class StoneTests
+{
+    // Each stone kind: one falls and rolls off a 10, one is pushed right, then a wall stops it.
+    [Fact]
+    public void Act1StonesFallRollAndArePushed_NotIntoAWall()
+    {
+        Check<Stone1>();
+        Check<StoneObj>();
+
+        static void Check<T>() where T : MonoBehaviour, new()
+        {
+            var m = Scene.Act1("t_stone", Scene.Layout(14, 6, 6, 1, (9, 1, 9)));
+            var pushed = Scene.Put<T>(m, 7, 1);
+            Scene.Put<T>(m, 11, 1);
+            var rolled = Scene.Put<T>(m, 11, 4);
+            Scene.Run(5);
+            Assert.Equal((12, 1), Scene.Cell(rolled));
+            Assert.Equal(4, m.array2D[12, 1]);
+            Assert.Equal(-90, rolled.transform.eulerAngles.z);
+
+            Scene.Step(m, "d");
+            Assert.Equal((8, 1), Scene.Cell(pushed));
+            Assert.Equal((7, 1), Scene.Cell(m.player.transform));
+            Assert.Equal(new[] { 0, 3, 4 }, new[] { m.array2D[6, 1], m.array2D[7, 1], m.array2D[8, 1] });
+            Assert.Equal(-90, pushed.transform.eulerAngles.z);
+            Assert.True(m.fgm);
+
+            Scene.Step(m, "d");
+            Assert.Equal((8, 1), Scene.Cell(pushed));
+            Assert.Equal((7, 1), Scene.Cell(m.player.transform));
+            Assert.True(m.fg & m.fgf & m.fgm);
+        }
+    }
+
+    [Fact]
+    public void Level2StonesFallRollAndArePushed_NotIntoAWall()
+    {
+        Check<Stone2csd1>();
+        Check<Stone>();
+        Check<Stone14>();
+        Check<Stone2csd2>();
+        Check<Stone2csdmines>();
+        Check<Stone2csdmines1>();
+
+        static void Check<T>() where T : MonoBehaviour, new()
+        {
+            var m = Scene.Level2("t_stone2", (6, 29, 9), (7, 29, 9), (8, 29, 9), (9, 30, 9), (11, 29, 9), (11, 30, 10), (12, 29, 9));
+            m.r2 = new Sprite();
+            var pushed = Scene.Put<T>(m, 7, 30);
+            var rolled = Scene.Put<T>(m, 11, 33);
+            Scene.Run(5);
+            Assert.Equal((12, 30), Scene.Cell(rolled));
+            Assert.Equal(-90, rolled.transform.eulerAngles.z);
+
+            Scene.Step(m, "d");
+            Assert.Equal((8, 30), Scene.Cell(pushed));
+            Assert.Equal((7, 30), Scene.Cell(m.player.transform));
+            Assert.Equal(new[] { 0, 3, 4 }, new[] { m.array2D[6, 30], m.array2D[7, 30], m.array2D[8, 30] });
+            Assert.Equal(-90, pushed.transform.eulerAngles.z);
+            if (typeof(T) != typeof(Stone2csd1))
+                Assert.Same(m.r2, m.spr.sprite);
+
+            Scene.Step(m, "d");
+            Assert.Equal((8, 30), Scene.Cell(pushed));
+            Assert.True(m.fg & m.fgf & m.fgm);
+        }
+    }
+}
