@@ -68,4 +68,36 @@ public class StoneTests
             Assert.True(m.fg & m.fgf & m.fgm);
         }
     }
+
+    // A stone that falls onto the player kills; one resting above the player's new cell does not.
+    [Fact]
+    public void FallingStonesCrushThePlayer_RestingOnesDoNot()
+    {
+        Check<Stone15>();
+        Check<StoneDlyaMin>();
+        Check<StoneDlyaMinuXoloda>();
+
+        static void Check<T>() where T : MonoBehaviour, new()
+        {
+            var m = Scene.Act1("t_crush", Scene.Layout(8, 8, 2, 1, (2, 2, 9), (4, 2, 9)));
+            Scene.Put<DiamondScript>(m, 3, 1);
+            var resting = Scene.Put<T>(m, 3, 2);
+            Scene.Run(1);
+            Scene.Step(m, "d");
+            Scene.Run(1);
+            var lose = (GameObject)typeof(T).GetField("loseMenuUI").GetValue(resting);
+            Assert.Equal((3, 2), Scene.Cell(resting));
+            Assert.False(lose.activeSelf);
+            Assert.True(m.almove);
+
+            Scene.Step(m, "d");
+            Scene.Step(m, "d");
+            var falling = Scene.Put<T>(m, 5, 5);
+            Scene.Run(3);
+            lose = (GameObject)typeof(T).GetField("loseMenuUI").GetValue(falling);
+            Assert.True(lose.activeSelf);
+            Assert.True(((GameObject)typeof(T).GetField("StoneUI").GetValue(falling)).activeSelf);
+            Assert.False(m.almove);
+        }
+    }
 }
