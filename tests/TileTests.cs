@@ -1,0 +1,85 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class TileTests
+{
+    static readonly (int, int, int)[] Floor = Enumerable.Range(1, 48).Select(x => (x, 29, 9)).ToArray();
+
+    [Fact]
+    public void MinesExplodeInAChain_NotAfterAOneCellDrop()
+    {
+        var m = Scene.Level2("t_mines", Floor);
+        var mine = Scene.Put<MinecsdmScript>(m, 9, 33);
+        var box = Scene.Put<Boxcdsm>(m, 10, 30);
+        var web = Scene.Put<Webdestroycdsm>(m, 8, 30);
+        var chained = Scene.Put<MinecsdmScript>(m, 8, 31);
+        var hit = new MonoBehaviour[] { Scene.Put<MinecsdmScript>(m, 14, 30), Scene.Put<MinecsdmScript>(m, 17, 30) };
+        Scene.Put<Stone2csdmines>(m, 14, 33);
+        Scene.Put<Stone2csdmines1>(m, 17, 33);
+        var dropped = Scene.Put<MinecsdmScript>(m, 20, 31);
+        Scene.Run(3);
+
+        foreach (var gone in hit.Concat(new MonoBehaviour[] { mine, chained }))
+        {
+            Assert.Equal("minexplose", gone.GetComponent<Animator>().state);
+            Assert.DoesNotContain(gone.gameObject, Host.Objects);
+        }
+        Assert.Equal(0, m.array2D[9, 30]);
+        Assert.Equal("boxdestroy", box.GetComponent<Animator>().state);
+        Assert.Equal("webdestroy", web.GetComponent<Animator>().state);
+        Assert.DoesNotContain(box.gameObject, Host.Objects);
+        Assert.DoesNotContain(web.gameObject, Host.Objects);
+        Assert.Contains(dropped.gameObject, Host.Objects);
+        Assert.Equal(5, m.array2D[20, 30]);
+    }
+
+    // Walked into: each tile plays its clip and goes; a 51 clears it where the script handles it.
+    [Fact]
+    public void Act1SoftTilesClearWhenWalkedIntoOrExploded()
+    {
+        var m = Scene.Act1("t_soft", Scene.Layout(8, 6, 2, 1));
+        var walked = new MonoBehaviour[] { Scene.Put<WebDestScript>(m, 3, 1), Scene.Put<IceScript>(m, 4, 1), Scene.Put<Trop3egdlaz>(m, 5, 1) };
+        var blown = new MonoBehaviour[] { Scene.Put<WebDestScript>(m, 3, 3), Scene.Put<IceScript>(m, 4, 3), Scene.Put<Trop3egdlaz>(m, 5, 3) };
+        Scene.Run(0.1f);
+        Assert.Equal(81, m.array2D[4, 1]);
+        foreach (var t in blown)
+            m.array2D[Scene.Cell(t).Item1, 3] = 51;
+        foreach (var t in walked)
+            Scene.Step(m, "d");
+        Scene.Run(0.5f);
+
+        var clips = new[] { "webdestroy", "icedestroy", "egdgrasdest" };
+        for (int i = 0; i < 3; i++)
+        {
+            Assert.Equal(clips[i], walked[i].GetComponent<Animator>().state);
+            Assert.Equal(clips[i], blown[i].GetComponent<Animator>().state);
+            Assert.Equal(0, m.array2D[3 + i, 3]);
+        }
+        Assert.DoesNotContain(Host.Objects, o => walked.Concat(blown).Any(t => t.gameObject == o));
+    }
+
+    [Fact]
+    public void Level2SoftTilesClearWhenWalkedIntoOrExploded()
+    {
+        var m = Scene.Level2("t_soft2");
+        var walked = new MonoBehaviour[]
+        {
+            Scene.Put<WebDestroy>(m, 7, 30), Scene.Put<WebDestr2csd2>(m, 8, 30), Scene.Put<Webdestroycdsm>(m, 9, 30),
+            Scene.Put<WebDestcsdmines1>(m, 10, 30), Scene.Put<Ice4perv>(m, 11, 30),
+        };
+        var blown = new MonoBehaviour[] { Scene.Put<Webdestroycdsm>(m, 7, 33), Scene.Put<WebDestcsdmines1>(m, 8, 33) };
+        Scene.Run(0.1f);
+        Assert.Equal(8, m.array2D[7, 30]);
+        m.array2D[7, 33] = m.array2D[8, 33] = 51;
+        foreach (var t in walked)
+            Scene.Step(m, "d");
+        Scene.Run(1);
+
+        Assert.Equal(((WebDestroy)walked[0]).aud, walked[0].GetComponent<AudioSource>().Played.Single());
+        Assert.Equal("icedestroy", walked[4].GetComponent<Animator>().state);
+        Assert.All(walked.Take(4).Concat(blown), t => Assert.Equal("webdestroy", t.GetComponent<Animator>().state));
+        Assert.Equal(0, m.array2D[7, 33] + m.array2D[8, 33]);
+        Assert.DoesNotContain(Host.Objects, o => walked.Concat(blown).Any(t => t.gameObject == o));
+    }
+}
