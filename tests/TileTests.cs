@@ -82,4 +82,62 @@ public class TileTests
         Assert.Equal(0, m.array2D[7, 33] + m.array2D[8, 33]);
         Assert.DoesNotContain(Host.Objects, o => walked.Concat(blown).Any(t => t.gameObject == o));
     }
+
+    [Fact]
+    public void Act1BreakableWallsCrumbleFromTheOneWalkedInto()
+    {
+        var m = Scene.Act1("t_break", Scene.Layout(8, 6, 2, 1));
+        var walls = new[] { Scene.Put<BreakWallScript>(m, 3, 1), Scene.Put<BreakWallScript>(m, 4, 1), Scene.Put<BreakWallScript>(m, 4, 2) };
+        var apart = Scene.Put<BreakWallScript>(m, 6, 3);
+        Scene.Step(m, "d");
+        Scene.Run(1);
+
+        Assert.All(walls, w => Assert.Equal("breakwalldest", w.GetComponent<Animator>().state));
+        Assert.DoesNotContain(Host.Objects, o => walls.Any(w => w.gameObject == o));
+        Assert.Equal(0, m.array2D[4, 1] + m.array2D[4, 2]);
+        Assert.Equal(66, m.array2D[6, 3]);
+        Assert.Contains(apart.gameObject, Host.Objects);
+    }
+
+    // Struck with d from the left or w from below, a wall breaks and passes the crumble right and
+    // up; a press from its right only turns the player.
+    [Fact]
+    public void Level2BreakableWallsCrumbleWhenStruck_NotFromTheRight()
+    {
+        var m = Scene.Level2("t_break2");
+        m.l2 = new Sprite();
+        m.u2 = new Sprite();
+        var left = Scene.Put<BreakWall2csd2>(m, 5, 30);
+        var struck = Scene.Put<BreakWall2csd2>(m, 7, 30);
+        var next = new MonoBehaviour[] { Scene.Put<BreakWall2csd2>(m, 8, 30), Scene.Put<BreakWallcsd2mines1>(m, 8, 31) };
+        var above = Scene.Put<BreakWallcsd2mines1>(m, 6, 31);
+        var aboveNext = Scene.Put<BreakWall2csd2>(m, 6, 32);
+        Scene.Run(0.1f);
+        Press("a");
+        Assert.Same(m.l2, m.spr.sprite);
+        Assert.Equal(6, m.array2D[5, 30]);
+
+        Press("d");
+        Assert.False(m.almove);
+        Assert.Equal(0, m.array2D[7, 30]);
+        Scene.Run(1);
+        Assert.True(m.almove);
+        Assert.Equal("brkw3", struck.GetComponent<Animator>().state);
+        Assert.All(next, w => Assert.Equal("breakwalldest", w.GetComponent<Animator>().state));
+        Assert.Equal(0, m.array2D[8, 30] + m.array2D[8, 31]);
+
+        Press("w");
+        Assert.Same(m.u2, m.spr.sprite);
+        Scene.Run(1);
+        Assert.Equal("breakwalldest", aboveNext.GetComponent<Animator>().state);
+        Assert.DoesNotContain(Host.Objects, o => next.Concat(new MonoBehaviour[] { struck, above, aboveNext }).Any(w => w.gameObject == o));
+        Assert.Contains(left.gameObject, Host.Objects);
+
+        static void Press(string key)
+        {
+            Input.Press(key);
+            Host.Frame(Scene.Dt);
+            Input.Release(key);
+        }
+    }
 }

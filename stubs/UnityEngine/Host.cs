@@ -15,13 +15,13 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public string method;
-			public float left;
+			public float due;
 		}
 
 		class Pending
 		{
 			public Object target;
-			public float left;
+			public float due;
 		}
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -31,6 +31,9 @@ namespace UnityEngine
 		static readonly HashSet<Component> awoken = new HashSet<Component>();
 		static readonly HashSet<Component> begun = new HashSet<Component>();
 		internal static bool started;
+		// Scaled seconds and frames since the scene started; what is due runs when these reach it.
+		internal static float time;
+		internal static int frame;
 
 		public static IReadOnlyList<GameObject> Objects { get { return objects; } }
 
@@ -44,6 +47,8 @@ namespace UnityEngine
 			awoken.Clear();
 			begun.Clear();
 			started = false;
+			time = 0f;
+			frame = 0;
 			Time.timeScale = 1f;
 			Time.deltaTime = 0f;
 			Input.Clear();
@@ -74,6 +79,8 @@ namespace UnityEngine
 			if (!started)
 				StartScene();
 			Time.deltaTime = deltaTime * Time.timeScale;
+			time += Time.deltaTime;
+			frame++;
 			foreach (MonoBehaviour b in Live())
 				if (begun.Add(b))
 					Call(b, "Start");
@@ -84,17 +91,17 @@ namespace UnityEngine
 				if (begun.Contains(b))
 					Call(b, "LateUpdate");
 			foreach (Timer t in timers.ToArray())
-				if ((t.left -= Time.deltaTime) <= 0f && timers.Remove(t) && !t.owner.destroyed)
+				if (Due(t.due) && timers.Remove(t) && !t.owner.destroyed)
 					Call(t.owner, t.method);
 			foreach (Coroutine co in coroutines.ToArray())
 			{
 				if (co.owner.destroyed || !co.owner.gameObject.activeSelf)
 					coroutines.Remove(co);
-				else if ((co.wait -= Time.deltaTime) <= 0f && !Step(co))
+				else if (co.frame < frame && Due(co.due) && !Step(co))
 					coroutines.Remove(co);
 			}
 			foreach (Pending p in destroys.ToArray())
-				if ((p.left -= Time.deltaTime) <= 0f && destroys.Remove(p))
+				if (Due(p.due) && destroys.Remove(p))
 					Remove(p.target);
 			objects.RemoveAll(go => go.destroyed);
 		}
@@ -104,14 +111,20 @@ namespace UnityEngine
 		{
 			if (!co.routine.MoveNext())
 				return false;
-			co.wait = co.routine.Current is WaitForSeconds w ? w.seconds : 0f;
+			co.due = time + (co.routine.Current is WaitForSeconds w ? w.seconds : 0f);
+			co.frame = frame;
 			return true;
+		}
+
+		static bool Due(float due)
+		{
+			return time >= due - 1e-4f;
 		}
 
 		internal static void DestroyLater(Object obj, float t)
 		{
 			if (obj is object)
-				destroys.Add(new Pending { target = obj, left = t });
+				destroys.Add(new Pending { target = obj, due = time + t });
 		}
 
 		static void Remove(Object target)

@@ -144,7 +144,8 @@ namespace UnityEngine
 	{
 		internal readonly MonoBehaviour owner;
 		internal readonly IEnumerator routine;
-		internal float wait;
+		internal float due;
+		internal int frame;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
@@ -165,7 +166,7 @@ namespace UnityEngine
 	{
 		public void Invoke(string methodName, float time)
 		{
-			Host.timers.Add(new Host.Timer { owner = this, method = methodName, left = time });
+			Host.timers.Add(new Host.Timer { owner = this, method = methodName, due = Host.time + time });
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine)
