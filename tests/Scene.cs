@@ -137,7 +137,7 @@ static class Scene
             Host.Frame(Dt);
     }
 
-    /// <summary>Holds a key until the player rests on a new cell (at most 5 s), then lets it go.</summary>
+    /// <summary>Holds a key until a step begins (at most 5 s), then lets it go and waits until the player rests.</summary>
     public static void Step(Act1LevManager m, string key)
     {
         Hold(key, () => m.pospl, m.player, () => m.fg & m.fgf & m.fgm);
@@ -152,13 +152,11 @@ static class Scene
     {
         Vector3 from = target();
         Input.Press(key);
-        for (int i = 0; i < 100; i++)
-        {
+        for (int i = 0; i < 100 && target() == from; i++)
             Host.Frame(Dt);
-            if (player.transform.position == target() && target() != from && flags())
-                break;
-        }
         Input.Release(key);
+        for (int i = 0; i < 100 && !(player.transform.position == target() && flags()); i++)
+            Host.Frame(Dt);
         Host.Frame(Dt);
     }
 }

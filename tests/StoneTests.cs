@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -99,5 +100,28 @@ public class StoneTests
             Assert.True(((GameObject)typeof(T).GetField("StoneUI").GetValue(falling)).activeSelf);
             Assert.False(m.almove);
         }
+    }
+
+    [Fact]
+    public void ATeleportPairCopiesAStone_NotUnderAWall()
+    {
+        var m = Scene.Act1("t_teleport", Scene.Layout(12, 8, 1, 6, (10, 2, 9)));
+        var prefab = Scene.Put<Stone1>(m, 7, 1);
+        var falling = new[] { Scene.Put<Stone1>(m, 2, 4), Scene.Put<Stone1>(m, 8, 4) };
+        foreach (var (yellow, cunui) in new[] { (2, 5), (8, 10) })
+        {
+            var y = Scene.Put<TeleportYellow>(m, yellow, 1);
+            var c = Scene.Put<TeleportCunui>(m, cunui, 1);
+            y.tlpC = c;
+            c.tlpY = y;
+            c.prefStn = prefab.gameObject;
+        }
+        Scene.Run(4);
+
+        Assert.DoesNotContain(Host.Objects, o => falling.Any(s => s.gameObject == o));
+        var stones = Host.Objects.Select(o => o.GetComponent<Stone1>()).Where(s => s != null).ToList();
+        Assert.Equal(new[] { (7, 1), (5, 2) }, stones.Select(Scene.Cell));
+        Assert.Equal(4, m.array2D[5, 2]);
+        Assert.Equal(9, m.array2D[10, 2]);
     }
 }

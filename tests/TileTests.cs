@@ -140,4 +140,24 @@ public class TileTests
             Input.Release(key);
         }
     }
+
+    // The source fills the free cells above it with pieces that lift a stone; a box pushed into
+    // the column takes the lowest piece and the ones above follow.
+    [Fact]
+    public void ABreezeColumnLiftsAStoneAndFallsApartUnderABox()
+    {
+        var m = Scene.Act1("t_breeze", Scene.Layout(8, 8, 2, 2));
+        var source = Scene.Put<WdweterScript>(m, 4, 1);
+        source.prefwetr = Scene.Put<WeterokScript>(m, 4, 2).gameObject;
+        var stone = Scene.Put<StoneDlyaMinuXoloda>(m, 4, 3);
+        var box = Scene.Put<Box>(m, 3, 2);
+        Scene.Run(6);
+        Assert.Equal(new[] { 7, 82, 82, 82, 82, 4 }, Enumerable.Range(1, 6).Select(y => m.array2D[4, y]));
+        Assert.Equal((4, 6), Scene.Cell(stone));
+
+        Scene.Step(m, "d");
+        Scene.Run(5);
+        Assert.Equal(new[] { 7, 2, 4, 0, 0, 0 }, Enumerable.Range(1, 6).Select(y => m.array2D[4, y]));
+        Assert.DoesNotContain(Host.Objects, o => o.GetComponent<WeterokScript>() != null);
+    }
 }
