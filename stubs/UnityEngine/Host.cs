@@ -58,6 +58,16 @@ namespace UnityEngine
 			AudioListener.volume = 1f;
 		}
 
+		/// <summary>
+		/// Takes an object out of the scene to serve as a prefab asset: it is never updated, and
+		/// Instantiate makes scene objects of it.
+		/// </summary>
+		public static GameObject Prefab(GameObject go)
+		{
+			objects.Remove(go);
+			return go;
+		}
+
 		/// <summary>Runs Awake on every component of the scene built so far, as a scene load does.</summary>
 		public static void StartScene()
 		{
