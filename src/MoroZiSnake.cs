@@ -101,14 +101,14 @@ public class MoroZiSnake : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The patrol branch runs only while the board still shows 17 here, so any other system
-        // overwriting the cell takes control away from it.
-        if (brd.array2D[(int)pos.x, (int)pos.y] == 17)
+        // The patrol branch runs while the board shows 17 here, or 3 when the player has walked in;
+        // any other system overwriting the cell takes control away from it.
+        if (brd.array2D[(int)pos.x, (int)pos.y] == 17 | brd.array2D[(int)pos.x, (int)pos.y] == 3)
         {
             if (jiv)
             {
             
-            // This is unreachable, because the cell was just confirmed to be 17.
+            // This is unreachable, because the cell was just confirmed to be 17 or 3.
             if (brd.array2D[(int)pos.x, (int)pos.y] == 4)
                          {
                             jiv=false;
