@@ -9,7 +9,7 @@ public class SWDaugter2 : MonoBehaviour
 {
     public SpriteRenderer spr;
     public Level2Manager brd;
-    public SWScript SWitch;
+    public SWScript2csd1 SWitch;
     public Sprite swup;
     public Sprite swser;
     public Sprite swdown;

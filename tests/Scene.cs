@@ -148,6 +148,14 @@ static class Scene
         Hold(key, () => m.pospl, m.player, () => m.fg & m.fgf & m.fgm);
     }
 
+    /// <summary>Presses a key for one frame.</summary>
+    public static void Tap(string key)
+    {
+        Input.Press(key);
+        Host.Frame(Dt);
+        Input.Release(key);
+    }
+
     static void Hold(string key, Func<Vector3> target, GameObject player, Func<bool> flags)
     {
         Vector3 from = target();

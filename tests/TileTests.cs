@@ -113,11 +113,11 @@ public class TileTests
         var above = Scene.Put<BreakWallcsd2mines1>(m, 6, 31);
         var aboveNext = Scene.Put<BreakWall2csd2>(m, 6, 32);
         Scene.Run(0.1f);
-        Press("a");
+        Scene.Tap("a");
         Assert.Same(m.l2, m.spr.sprite);
         Assert.Equal(6, m.array2D[5, 30]);
 
-        Press("d");
+        Scene.Tap("d");
         Assert.False(m.almove);
         Assert.Equal(0, m.array2D[7, 30]);
         Scene.Run(1);
@@ -126,19 +126,12 @@ public class TileTests
         Assert.All(next, w => Assert.Equal("breakwalldest", w.GetComponent<Animator>().state));
         Assert.Equal(0, m.array2D[8, 30] + m.array2D[8, 31]);
 
-        Press("w");
+        Scene.Tap("w");
         Assert.Same(m.u2, m.spr.sprite);
         Scene.Run(1);
         Assert.Equal("breakwalldest", aboveNext.GetComponent<Animator>().state);
         Assert.DoesNotContain(Host.Objects, o => next.Concat(new MonoBehaviour[] { struck, above, aboveNext }).Any(w => w.gameObject == o));
         Assert.Contains(left.gameObject, Host.Objects);
-
-        static void Press(string key)
-        {
-            Input.Press(key);
-            Host.Frame(Scene.Dt);
-            Input.Release(key);
-        }
     }
 
     // The source fills the free cells above it with pieces that lift a stone; a box pushed into
