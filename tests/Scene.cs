@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -67,10 +68,11 @@ static class Scene
     }
 
     /// <summary>
-    /// A level object T at a cell, its Inspector fields filled as in a level: the manager, its
-    /// player and Sw, a 1 s clip, a blank sprite, and a Ui object for every other GameObject.
+    /// A level object T at a cell, its Inspector fields filled as in a level: the manager (if
+    /// any), its player and Sw, a 1 s clip, a blank sprite, a button, and a Ui object for every
+    /// other GameObject.
     /// </summary>
-    public static T Put<T>(MonoBehaviour brd, float x, float y) where T : Component, new()
+    public static T Put<T>(MonoBehaviour brd, float x = -5, float y = -5) where T : Component, new()
     {
         T c = Add<T>(x, y);
         foreach (FieldInfo f in typeof(T).GetFields())
@@ -78,7 +80,7 @@ static class Scene
             Type t = f.FieldType;
             if (t.IsInstanceOfType(brd))
                 f.SetValue(c, brd);
-            else if (t == typeof(Sw) || f.Name == "player")
+            else if (brd != null && (t == typeof(Sw) || f.Name == "player"))
                 f.SetValue(c, brd.GetType().GetField(t == typeof(Sw) ? "sw" : "player").GetValue(brd));
             else if (f.GetValue(c) != null)
                 continue;
@@ -88,6 +90,8 @@ static class Scene
                 f.SetValue(c, new Sprite { name = f.Name });
             else if (t == typeof(GameObject))
                 f.SetValue(c, Ui(f.Name));
+            else if (t == typeof(Button))
+                f.SetValue(c, new GameObject(f.Name).AddComponent<Button>());
         }
         return c;
     }
