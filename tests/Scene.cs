@@ -99,16 +99,7 @@ static class Scene
     public static Act1LevManager Act1(string name, string layout)
     {
         New(name, layout);
-        var m = Add<Act1LevManager>();
-        m.sw = Add<Sw>();
-        m.pscrpt = Add<PauseScript>();
-        m.mcamera = Add<Camera>();
-        m.player = Add<SpriteRenderer>().gameObject;
-        m.spr = m.player.GetComponent<SpriteRenderer>();
-        m.edgewall = new GameObject("edgewall");
-        m.wall = new GameObject("wall");
-        m.wall.AddComponent<SpriteRenderer>();
-        m.backgr = new GameObject("backgr");
+        var m = Manager<Act1LevManager>();
         m.almove = true;
         return m;
     }
@@ -116,14 +107,20 @@ static class Scene
     public static Level2Manager Level2(string name, params (int x, int y, int code)[] cells)
     {
         New(name, name == "csd1" ? null : Layout(50, 50, 6, 30, cells));
-        var m = Add<Level2Manager>();
+        return Manager<Level2Manager>();
+    }
+
+    /// <summary>A level manager with what its scene gives it: Sw, PauseScript, camera, player, blank tiles.</summary>
+    static T Manager<T>() where T : MonoBehaviour, new()
+    {
+        dynamic m = Add<T>();
         m.sw = Add<Sw>();
         m.pscrpt = Add<PauseScript>();
         m.mcamera = Add<Camera>();
-        m.player = Add<SpriteRenderer>().gameObject;
-        m.spr = m.player.GetComponent<SpriteRenderer>();
+        m.spr = Add<SpriteRenderer>();
+        m.player = m.spr.gameObject;
         m.edgewall = new GameObject("edgewall");
-        m.wall = new GameObject("wall");
+        m.wall = Ui("wall");
         m.backgr = new GameObject("backgr");
         return m;
     }

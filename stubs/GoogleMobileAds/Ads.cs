@@ -11,7 +11,7 @@ namespace GoogleMobileAds.Api
         public static string AppId { get; private set; }
         public static bool IOSAppPauseOnBackground { get; private set; }
         /// <summary>Every banner and interstitial asked to load, in order.</summary>
-        public static readonly List<object> Loaded = new List<object>();
+        public static readonly List<Ad> Loaded = new List<Ad>();
 
         public static void Initialize(string appId)
         {
@@ -50,19 +50,16 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class BannerView
+    /// <summary>What the banner and the interstitial share: a unit id, the request, destroyed or not.</summary>
+    public abstract class Ad
     {
         public string AdUnitId { get; }
-        public AdSize Size { get; }
-        public AdPosition Position { get; }
         public AdRequest Request { get; private set; }
         public bool Destroyed { get; private set; }
 
-        public BannerView(string adUnitId, AdSize adSize, AdPosition position)
+        protected Ad(string adUnitId)
         {
             AdUnitId = adUnitId;
-            Size = adSize;
-            Position = position;
         }
 
         public void LoadAd(AdRequest request)
@@ -77,26 +74,22 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class InterstitialAd
+    public class BannerView : Ad
     {
-        public string AdUnitId { get; }
-        public AdRequest Request { get; private set; }
-        public bool Destroyed { get; private set; }
+        public AdSize Size { get; }
+        public AdPosition Position { get; }
 
-        public InterstitialAd(string adUnitId)
+        public BannerView(string adUnitId, AdSize adSize, AdPosition position) : base(adUnitId)
         {
-            AdUnitId = adUnitId;
+            Size = adSize;
+            Position = position;
         }
+    }
 
-        public void LoadAd(AdRequest request)
+    public class InterstitialAd : Ad
+    {
+        public InterstitialAd(string adUnitId) : base(adUnitId)
         {
-            Request = request;
-            MobileAds.Loaded.Add(this);
-        }
-
-        public void Destroy()
-        {
-            Destroyed = true;
         }
     }
 
