@@ -26,11 +26,6 @@ namespace UnityEngine
 			Host.DestroyLater(obj, t);
 		}
 
-		internal Object CopyShallow()
-		{
-			return (Object)MemberwiseClone();
-		}
-
 		// As in the engine, a destroyed object compares equal to null.
 		public static bool operator ==(Object a, Object b)
 		{
