@@ -14,6 +14,7 @@ public class Boxcdsm : MonoBehaviour
     public Sw sw;
     public Level2Manager brd;
     private float speed = 5f;
+    private bool ff = true;
 
     void Start()
     {
@@ -25,10 +26,10 @@ public class Boxcdsm : MonoBehaviour
     }
     private void Update()
     {
-        // This check runs on every frame while the cell holds 51, so more than one test1 coroutine
-        // can be started before the cell is cleared.
-        if(transform.position == pos && brd.array2D[(int)pos.x, (int)pos.y] == 51){
+        // This check runs on every frame while the cell holds 51, so ff lets test1 start only once.
+        if(transform.position == pos && brd.array2D[(int)pos.x, (int)pos.y] == 51 && ff){
 
+            ff = false;
             StartCoroutine(test1());
         }
         // All conditions sit in one if statement: the box must be at rest, the player must stand
@@ -85,8 +86,7 @@ public class Boxcdsm : MonoBehaviour
         transform.position = Vector3.MoveTowards(transform.position, pos, Time.deltaTime * speed);
     }
      /// <summary>
-     /// Waits 0.5 s, then plays the destroy animation; the cell is cleared last, which ends the
-     /// repeated coroutine starts.
+     /// Waits 0.5 s, then plays the destroy animation; the cell is cleared last.
      /// </summary>
      IEnumerator test1()
     {

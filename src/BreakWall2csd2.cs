@@ -17,6 +17,7 @@ public class BreakWall2csd2 : MonoBehaviour
     private int y ;
     private float t;
     private bool boxf = false;
+    private bool ff = true;
     public Level2Manager brd;
     public Sw sw;
     public Sprite brkw1;
@@ -36,10 +37,11 @@ public class BreakWall2csd2 : MonoBehaviour
     }
     private void Update()
     {
-        // 66 means the chain has reached this wall. tst2 is started on every frame until it sets
-        // the cell to 0 after 0.07 s, so several coroutines may overlap.
-        if (brd.array2D[x, y] == 66)
+        // 66 means the chain has reached this wall; ff lets tst2 start only once, and it sets the
+        // cell to 0 after 0.07 s.
+        if (brd.array2D[x, y] == 66 && ff)
         {
+            ff = false;
             StartCoroutine(tst2());
         }
         // The check on the cell still being 6 stops the break from restarting on later frames once

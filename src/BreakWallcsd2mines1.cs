@@ -16,6 +16,7 @@ public class BreakWallcsd2mines1 : MonoBehaviour
     private int y;
     private float t;
     private bool boxf = false;
+    private bool ff = true;
     public Level2Manager brd;
     public Sw sw;
    public Sprite brkw1;
@@ -35,10 +36,11 @@ public class BreakWallcsd2mines1 : MonoBehaviour
     }
     private void Update()
     {
-        // 66 means the chain has reached this wall. tst2 is started on every frame until it sets
-        // the cell to 0, so several coroutines may overlap.
-        if (brd.array2D[x, y] == 66)
+        // 66 means the chain has reached this wall; ff lets tst2 start only once, and it sets the
+        // cell to 0 after 0.07 s.
+        if (brd.array2D[x, y] == 66 && ff)
         {
+            ff = false;
             StartCoroutine(tst2());
         }
         // The check on the cell being 6 makes the break start only once; tst sets the cell to 0

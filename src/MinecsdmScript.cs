@@ -26,6 +26,7 @@ public class MinecsdmScript:MonoBehaviour
     public int km;
     public bool almove = true;
     public Level2Manager brd;
+    bool ff = true;
     void Start()
     {
 
@@ -68,17 +69,22 @@ public class MinecsdmScript:MonoBehaviour
             {
                 brd.array2D[(int)pos.x + 1, (int)pos.y - 1] = 51; per = brd.array2D[(int)pos.x - 1, (int)pos.y - 1];
             }
-            // This is called every frame while the cell stays 51, so test1 can be started several
-            // times before the object is destroyed.
-            StartCoroutine(test1());
+            // This runs every frame while the cell stays 51; ff lets test1 start only once, so a
+            // later start cannot clear what has dropped into the cell since.
+            if (ff)
+            {
+                ff = false;
+                StartCoroutine(test1());
+            }
 
         } if (brd.array2D[(int)pos.x, (int)pos.y - 1] == 51 & transform.position == pos)
         {
             // A mine landing on a primed 51 below stops moving.
             almove = false;
         }
-        // After a fall of two or more cells with movement stopped, the mine primes itself as 51.
-        if (transform.position == pos & km >= 2 & !almove)
+        // After a fall of two or more cells with movement stopped, the mine primes itself as 51,
+        // until test1 has started.
+        if (transform.position == pos & km >= 2 & !almove & ff)
         {
             brd.array2D[(int)pos.x, (int)pos.y] = 51;
         }
@@ -138,6 +144,7 @@ public class MinecsdmScript:MonoBehaviour
                     brd.array2D[(int)pos.x + 1, (int)pos.y - 1] = 51; per = brd.array2D[(int)pos.x - 1, (int)pos.y - 1];
                 }
                 km = 0;
+                ff = false;
                 StartCoroutine(test1());
             }
             // Resting on another mine makes it roll right if both the side cell and the cell below

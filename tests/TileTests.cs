@@ -34,6 +34,30 @@ public class TileTests
         Assert.Equal(5, m.array2D[20, 30]);
     }
 
+    // A stone that drops into a cell an explosion or a crumble has cleared keeps its 4 there, and
+    // a mine that has fallen onto an exploding one goes with its cell cleared.
+    [Fact]
+    public void StonesDroppingIntoClearedCellsKeepThem()
+    {
+        var m = Scene.Level2("t_refill", Floor.Append((40, 28, 9)).Append((40, 29, 0)).ToArray());
+        Scene.Put<MinecsdmScript>(m, 40, 29);
+        Scene.Put<MinecsdmScript>(m, 41, 30);
+        Scene.Put<MinecsdmScript>(m, 41, 35);
+        Scene.Put<Stone2csdmines>(m, 40, 33);
+        Scene.Put<Boxcdsm>(m, 39, 30);
+        Scene.Put<Stone2csdmines>(m, 39, 31);
+        Scene.Put<BreakWall2csd2>(m, 7, 30);
+        Scene.Put<BreakWallcsd2mines1>(m, 8, 30);
+        Scene.Put<BreakWall2csd2>(m, 9, 30);
+        Scene.Put<Stone2csd2>(m, 8, 31);
+        Scene.Put<Stone2csd2>(m, 9, 31);
+        Scene.Run(0.1f);
+        Scene.Tap("d");
+        Scene.Run(3);
+
+        Assert.Equal(new[] { 4, 4, 0, 4, 4 }, new[] { m.array2D[39, 30], m.array2D[40, 29], m.array2D[41, 30] + m.array2D[41, 31], m.array2D[8, 30], m.array2D[9, 30] });
+    }
+
     // Walked into: each tile plays its clip and goes; a 51 clears it where the script handles it.
     [Fact]
     public void Act1SoftTilesClearWhenWalkedIntoOrExploded()
