@@ -72,19 +72,19 @@ public class SamlazScript : MonoBehaviour
         // to z = 2.
         if (brd.array2D[(int)posl1.x, (int)posl1.y] == 2 & laz1.transform.position == posl1)
         {
-            laz1.transform.position = new Vector3(laz1.transform.position.x, laz1.transform.position.y, 2f);
+            laz1.transform.position = new Vector3(posl1.x, posl1.y, 2f);
             posl1 = laz1.transform.position;
-            laz2.transform.position = new Vector3(laz2.transform.position.x, laz2.transform.position.y, 2f);
+            laz2.transform.position = new Vector3(posl2.x, posl2.y, 2f);
             posl2 = laz2.transform.position;
-            laz3.transform.position = new Vector3(laz3.transform.position.x, laz3.transform.position.y, 2f);
+            laz3.transform.position = new Vector3(posl3.x, posl3.y, 2f);
             posl3 = laz3.transform.position;
         }
 
         if (brd.array2D[(int)posl2.x, (int)posl2.y] == 2 & laz2.transform.position == posl2)
         {
-            laz2.transform.position = new Vector3(laz2.transform.position.x, laz2.transform.position.y, 2f);
+            laz2.transform.position = new Vector3(posl2.x, posl2.y, 2f);
             posl2 = laz2.transform.position;
-            laz3.transform.position = new Vector3(laz3.transform.position.x, laz3.transform.position.y, 2f);
+            laz3.transform.position = new Vector3(posl3.x, posl3.y, 2f);
             posl3 = laz3.transform.position;
 
             // Touching only logs here; no loss state is set.
@@ -96,7 +96,7 @@ public class SamlazScript : MonoBehaviour
 
         if (brd.array2D[(int)posl3.x, (int)posl3.y] == 2 & laz3.transform.position == posl3)
         {
-            laz3.transform.position = new Vector3(laz3.transform.position.x, laz3.transform.position.y, 2f);
+            laz3.transform.position = new Vector3(posl3.x, posl3.y, 2f);
             posl3 = laz3.transform.position;
             if (player.transform.position == laz1.transform.position)
             {
@@ -114,11 +114,11 @@ public class SamlazScript : MonoBehaviour
             brd.array2D[(int)posl2.x, (int)posl2.y] != 2 & laz2.transform.position == posl2 &
             brd.array2D[(int)posl3.x, (int)posl3.y] != 2 & laz3.transform.position == posl3)
         {
-            laz1.transform.position = new Vector3(laz1.transform.position.x, laz1.transform.position.y, -1f);
+            laz1.transform.position = new Vector3(posl1.x, posl1.y, -1f);
             posl1 = laz1.transform.position;
-            laz2.transform.position = new Vector3(laz2.transform.position.x, laz2.transform.position.y, -1f);
+            laz2.transform.position = new Vector3(posl2.x, posl2.y, -1f);
             posl2 = laz2.transform.position;
-            laz3.transform.position = new Vector3(laz3.transform.position.x, laz3.transform.position.y, -1f);
+            laz3.transform.position = new Vector3(posl3.x, posl3.y, -1f);
             posl3 = laz3.transform.position;
             if (player.transform.position == laz1.transform.position)
             {
@@ -138,7 +138,7 @@ public class SamlazScript : MonoBehaviour
         // A code 1 cell hides only the last segment.
         if (brd.array2D[(int)posl3.x, (int)posl3.y] == 1 & laz3.transform.position == posl3)
         {
-            laz3.transform.position = new Vector3(laz3.transform.position.x, laz3.transform.position.y, 2f);
+            laz3.transform.position = new Vector3(posl3.x, posl3.y, 2f);
             posl3 = laz3.transform.position;
         }
     }

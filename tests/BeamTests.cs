@@ -63,13 +63,16 @@ public class BeamTests
         Assert.Equal(new[] { 3, 91 }, new[] { m.array2D[4, 6], m.array2D[5, 6] });
         Assert.All(Enumerable.Range(1, 5), y => Assert.Equal(92, m.array2D[5, y]));
 
-        var m2 = Scene.Level2("t_samlaz");
+        var m2 = Scene.Level2("t_samlaz", (8, 32, 2));
         var body = Scene.Put<SamlazScript>(m2, 7, 30);
-        body.laz1.transform.position = new Vector3(7, 31, -1);
+        var segments = new[] { body.laz1, body.laz2, body.laz3 };
+        for (int i = 0; i < 3; i++)
+            segments[i].transform.position = new Vector3(7, 31 + i, -1);
         Scene.Step(m2, "d");
+        Scene.Run(0.5f);
         Assert.Equal((8, 30), Scene.Cell(body));
         Assert.Equal(new[] { 0, 3, 11 }, new[] { m2.array2D[6, 30], m2.array2D[7, 30], m2.array2D[8, 30] });
-        Assert.Equal((8, 31), Scene.Cell(body.laz1.transform));
+        Assert.Equal(new Vector3[] { new(8, 31, -1), new(8, 32, 2), new(8, 33, 2) }, segments.Select(l => l.transform.position));
 
         static void Left<T>(string key, int side, bool wall) where T : MonoBehaviour, new()
         {
