@@ -69,11 +69,10 @@ public Sw sw;
         TextAsset file = Resources.Load(sceneName) as TextAsset;
         string[] records, fields;
 
-        // The text is split on '\n' only. A trailing newline produces an empty last record, and
-        // int.Parse("") throws a FormatException, so the file must not end with a newline. Any
-        // "\r" left over from Windows line endings is tolerated by int.Parse as trailing
-        // whitespace.
-        records = file.text.Split('\n');
+        // The text is split on '\n' only, after trailing line breaks are trimmed, so a file that
+        // ends with a newline has no empty last record. Any "\r" left over from Windows line
+        // endings is tolerated by int.Parse as trailing whitespace.
+        records = file.text.TrimEnd().Split('\n');
         foreach (var itemR in records)
         {
             i++;

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -64,5 +66,11 @@ public class ManagerTests
         Assert.Equal(new Vector3(7, 30, -1), m.player.transform.position);
         Assert.Equal(3, m.array2D[7, 30]);
         Assert.Equal(0, m.array2D[6, 30]);
+
+        // A layout saved with a newline at its end loads as well.
+        m = Scene.Level2("t_newline");
+        File.AppendAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "t_newline.txt"), "\n");
+        Host.StartScene();
+        Assert.Equal(3, m.array2D[6, 30]);
     }
 }
