@@ -28,14 +28,14 @@ public class Ly4XRight : MonoBehaviour
 
         if (jiv)
         {
-             // Each inner | pair is true for every value, since no cell can equal both codes, so
-             // the negated condition is always false and this branch never runs.
+             // The crossing stays while both beams feed it: 96 or 6 on its left and 7 or 92 above;
+             // once either is gone it clears its cell.
              if(!(
             (
-             brd.array2D[(int)pos.x-1, (int)pos.y] != 66 | 
-            brd.array2D[(int)pos.x-1, (int)pos.y] != 6)&
-            ( brd.array2D[(int)pos.x, (int)pos.y+1] != 7 |  
-            brd.array2D[(int)pos.x, (int)pos.y+1] != 92)
+             brd.array2D[(int)pos.x-1, (int)pos.y] == 96 | 
+            brd.array2D[(int)pos.x-1, (int)pos.y] == 6)&
+            ( brd.array2D[(int)pos.x, (int)pos.y+1] == 7 |  
+            brd.array2D[(int)pos.x, (int)pos.y+1] == 92)
             ))
         {
               

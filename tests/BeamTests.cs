@@ -34,6 +34,25 @@ public class BeamTests
         Assert.False(m.almove);
     }
 
+    // A crossing stays while a beam feeds it from the left and one from above; a box that cuts
+    // the left beam takes it away, and the beam from above runs on through its cell.
+    [Fact]
+    public void ACrossingGoesWhenOneOfItsBeamsIsCut()
+    {
+        var m = Scene.Act1("t_cross", Scene.Layout(10, 8, 4, 1));
+        Scene.Put<SamLazBPRABO>(m, 3, 3).prefly4 = Scene.Put<Ly4Right>(m, 4, 3).gameObject;
+        Scene.Put<SamLazBHu3>(m, 5, 5).prefly4 = Scene.Put<Ly4Obj>(m, 5, 4).gameObject;
+        var cross = Scene.Put<Ly4XRight>(m, 5, 3);
+        Scene.Put<Box>(m, 4, 2);
+        Scene.Run(0.5f);
+        Assert.Equal(95, m.array2D[5, 3]);
+
+        Scene.Step(m, "w");
+        Scene.Run(0.5f);
+        Assert.DoesNotContain(cross.gameObject, Host.Objects);
+        Assert.Equal(new[] { 2, 92 }, new[] { m.array2D[4, 3], m.array2D[5, 3] });
+    }
+
     [Fact]
     public void LaserEmittersArePushedAndTheBeamFollows_NotIntoAWall()
     {
