@@ -35,22 +35,22 @@ public class SWScript2csd1 : MonoBehaviour
         {
             StartCoroutine(tst());
         }
-        // Pushing from the right, above or below toggles fff every frame the key is held, with no
-        // swf guard, so the final state depends on how many frames the key was held.
+        // Pushing from the right, above or below runs the same guarded pull, so a held key
+        // toggles fff once per pull, not once per frame.
         if ((Input.GetKey("a")||sw.dir == 4) & player.transform.position == brd.pospl
-        && brd.array2D[(int)pos.x + 1, (int)pos.y] == 3)
+        && brd.array2D[(int)pos.x + 1, (int)pos.y] == 3&swf)
         {
-            fff = !fff;
+            StartCoroutine(tst());
         }
         if ((Input.GetKey("w")||sw.dir == 8) & player.transform.position == brd.pospl
-        && brd.array2D[(int)pos.x, (int)pos.y - 1] == 3)
+        && brd.array2D[(int)pos.x, (int)pos.y - 1] == 3&swf)
         {
-            fff = !fff;
+            StartCoroutine(tst());
         }
         if ((Input.GetKey("s")||sw.dir == 2) & player.transform.position == brd.pospl
-        && brd.array2D[(int)pos.x, (int)pos.y + 1] == 3)
+        && brd.array2D[(int)pos.x, (int)pos.y + 1] == 3&swf)
         {
-            fff = !fff;
+            StartCoroutine(tst());
         }
     }
     /// <summary>

@@ -73,5 +73,18 @@ public class LeverTests
         Scene.Run(1.5f);
         Assert.Equal(new[] { 0, 0 }, new[] { m.array2D[9, 30], m.array2D[10, 30] });
         Assert.Same(two.swdown, two.GetComponent<SpriteRenderer>().sprite);
+
+        // Held from the right for some frames, the lever is pulled once.
+        m = Scene.Level2("t_lever4");
+        lever = Scene.Put<SWScript2csd1>(m, 5, 30);
+        one = Scene.Put<SWDaugh2csd1>(m, 9, 30);
+        one.SWitch = lever;
+        Scene.Run(0.2f);
+        Input.Press("a");
+        Scene.Run(0.2f);
+        Input.Release("a");
+        Scene.Run(1.5f);
+        Assert.False(lever.fff);
+        Assert.Equal(501, m.array2D[9, 30]);
     }
 }
