@@ -25,10 +25,12 @@ public class ShipLeft : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // With both the down and left paths blocked, k resets so the next open path waits half a
-        // second again.
+        // With both the down and left paths blocked (none of 0, 3, 11 or 17), k resets so the next
+        // open path waits half a second again.
         if (transform.position == pos & brd.array2D[(int)pos.x, (int)pos.y - 1] != 0 & brd.array2D[(int)pos.x, (int)pos.y - 1] != 3 &
-                        brd.array2D[(int)pos.x - 1, (int)pos.y] != 0 & brd.array2D[(int)pos.x - 1, (int)pos.y] != 3)
+                        brd.array2D[(int)pos.x, (int)pos.y - 1] != 11 & brd.array2D[(int)pos.x, (int)pos.y - 1] != 17 &
+                        brd.array2D[(int)pos.x - 1, (int)pos.y] != 0 & brd.array2D[(int)pos.x - 1, (int)pos.y] != 3 &
+                        brd.array2D[(int)pos.x - 1, (int)pos.y] != 11 & brd.array2D[(int)pos.x - 1, (int)pos.y] != 17)
         {
             k = 0;
         }

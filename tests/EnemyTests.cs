@@ -64,6 +64,14 @@ public class EnemyTests
         Scene.Run(3);
         Assert.True(ship.loseMenuUI.activeSelf);
         Assert.False(m.almove);
+
+        // With its left blocked, the ship still falls onto an enemy below it.
+        m = Scene.Act1("t_ship2", Scene.Layout(8, 6, 5, 1, (1, 1, 9)));
+        Scene.Put<MoroZiSnake>(m, 1, 2);
+        ship = Scene.Put<ShipLeft>(m, 1, 3);
+        Scene.Run(3);
+        Assert.Equal((1, 2), Scene.Cell(ship));
+        Assert.Equal(16, m.array2D[1, 2]);
     }
 
     [Fact]
