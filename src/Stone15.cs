@@ -47,10 +47,11 @@ public class Stone15 : MonoBehaviour {
             // almove false stops every stone from taking pushes after the loss.
             brd.almove = false;
         }
-        else if ((brd.array2D[(int)pos.x, (int)pos.y - 1] == 10 | brd.array2D[(int)pos.x, (int)pos.y - 1] == 4 | brd.array2D[(int)pos.x, (int)pos.y - 1] == 5) & transform.position == pos & fk)
+        else if ((brd.array2D[(int)pos.x, (int)pos.y - 1] == 10 | brd.array2D[(int)pos.x, (int)pos.y - 1] == 4 | (brd.array2D[(int)pos.x, (int)pos.y - 1] == 5 & k <= 1)) & transform.position == pos & fk)
         {
-            // Resting on ledge, stone or code 5 resets the fall count, so a later roll onto the
-            // player counts only new falls.
+            // Resting on ledge, stone or (after a short fall) code 5 resets the fall count, so a
+            // later roll onto the player counts only new falls; a longer fall onto 5 is left to
+            // the landing branch below.
             k = 0;
             // Rolling right needs the side cell and the cell below it to both be one of the
             // passable codes 0, 92, 94 or 96.

@@ -74,7 +74,7 @@ public class StoneDlyaMinuXoloda : MonoBehaviour
             pos += Vector3.up;
             k = 0;
         }
-        else if((brd.array2D[(int)pos.x, (int)pos.y-1] == 10 || brd.array2D[(int)pos.x, (int)pos.y-1] == 4 || brd.array2D[(int)pos.x, (int)pos.y-1] == 5) && transform.position == pos && fk == true && k <= 1 )
+        else if((brd.array2D[(int)pos.x, (int)pos.y-1] == 10 || brd.array2D[(int)pos.x, (int)pos.y-1] == 4 || (brd.array2D[(int)pos.x, (int)pos.y-1] == 5 && k <= 1)) && transform.position == pos && fk == true )
         {
             k = 0;
             // Both the side cell and the cell diagonally below it must be passable. Right is tried
@@ -115,8 +115,7 @@ public class StoneDlyaMinuXoloda : MonoBehaviour
         else if(transform.position == pos && fk == true)
         {
 
-            // Short falls only reset the state. After a longer fall, k is not reset here, so the k
-            // <= 1 roll branch stays skipped while the stone rests.
+            // Short falls only reset the state. After a longer fall onto a 5, the 5 becomes 51.
             if(k <= 1)
             {
                 maudio.Stop();

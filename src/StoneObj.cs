@@ -131,13 +131,13 @@ public class StoneObj : MonoBehaviour
                 pos += Vector3.right/2f;
             }
             
-            // Pushing left also accepts an 82 target cell and marks the stone 44 instead of 4.
+            // Pushing left also accepts an 82 target cell, and there marks the stone 44 instead of 4.
             if ((Input.GetKey("a")||sw.dir == 4) & transform.position == pos & brd.fg & brd.fgf & brd.fgm & player.transform.position == brd.pospl & fk
             && brd.array2D[(int)pos.x + 1, (int)pos.y] == 3 && (brd.array2D[(int)pos.x-1, (int)pos.y]==0||brd.array2D[(int)pos.x-1, (int)pos.y]==82))
             {
                 brd.array2D[(int)pos.x + 1, (int)pos.y] = 0;
                 brd.array2D[(int)pos.x, (int)pos.y] = 3;
-                brd.array2D[(int)pos.x - 1, (int)pos.y] = 44;
+                brd.array2D[(int)pos.x - 1, (int)pos.y] = brd.array2D[(int)pos.x - 1, (int)pos.y] == 82 ? 44 : 4;
                 fk = false;
                 maudio.Play();
                 brd.fgm = false;

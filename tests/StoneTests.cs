@@ -4,7 +4,8 @@ using Xunit;
 
 public class StoneTests
 {
-    // Each stone kind: one falls and rolls off a 10, one is pushed right, then a wall stops it.
+    // Each stone kind: one falls and rolls off a 10, one is pushed right, then a wall stops it;
+    // one pushed left keeps its 4.
     [Fact]
     public void Act1StonesFallRollAndArePushed_NotIntoAWall()
     {
@@ -15,6 +16,7 @@ public class StoneTests
         {
             var m = Scene.Act1("t_stone", Scene.Layout(14, 6, 6, 1, (9, 1, 9)));
             var pushed = Scene.Put<T>(m, 7, 1);
+            Scene.Put<T>(m, 5, 1);
             Scene.Put<T>(m, 11, 1);
             var rolled = Scene.Put<T>(m, 11, 4);
             Scene.Run(5);
@@ -33,6 +35,11 @@ public class StoneTests
             Assert.Equal((8, 1), Scene.Cell(pushed));
             Assert.Equal((7, 1), Scene.Cell(m.player.transform));
             Assert.True(m.fg & m.fgf & m.fgm);
+
+            Scene.Step(m, "a");
+            Scene.Step(m, "a");
+            Assert.Equal((5, 1), Scene.Cell(m.player.transform));
+            Assert.Equal(4, m.array2D[4, 1]);
         }
     }
 
@@ -99,6 +106,27 @@ public class StoneTests
             Assert.True(lose.activeSelf);
             Assert.True(((GameObject)typeof(T).GetField("StoneUI").GetValue(falling)).activeSelf);
             Assert.False(m.almove);
+        }
+    }
+
+    // After a fall of two cells or more a stone still rolls off a stone below it, and sets off
+    // a 5 that it lands on.
+    [Fact]
+    public void ALongFallRollsOffAStoneAndSetsOffAMine()
+    {
+        Check<Stone15>();
+        Check<StoneDlyaMinuXoloda>();
+
+        static void Check<T>() where T : MonoBehaviour, new()
+        {
+            var m = Scene.Act1("t_long", Scene.Layout(10, 8, 8, 1, (5, 1, 9), (7, 1, 9)));
+            Scene.Put<T>(m, 2, 1);
+            Scene.Put<T>(m, 2, 4);
+            Scene.Put<T>(m, 6, 4);
+            Host.StartScene();
+            m.array2D[6, 1] = 5;
+            Scene.Run(5);
+            Assert.Equal(new[] { 0, 4, 51 }, new[] { m.array2D[2, 2], m.array2D[3, 1], m.array2D[6, 1] });
         }
     }
 
