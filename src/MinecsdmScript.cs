@@ -38,9 +38,13 @@ public class MinecsdmScript:MonoBehaviour
     void Update()
     {
         // Chain reaction: a 51 in this cell turns every neighbour holding 2, 8 or 5 into 51 and
-        // then starts the explosion. The directly-above cell is not checked.
+        // then starts the explosion.
         if (brd.array2D[(int)pos.x, (int)pos.y] == 51)
         {
+            if (brd.array2D[(int)pos.x, (int)pos.y + 1] == 2 | brd.array2D[(int)pos.x, (int)pos.y + 1] == 8 | brd.array2D[(int)pos.x, (int)pos.y + 1] == 5)
+            {
+                brd.array2D[(int)pos.x, (int)pos.y + 1] = 51; per = brd.array2D[(int)pos.x, (int)pos.y + 1];
+            }
             if (brd.array2D[(int)pos.x, (int)pos.y - 1] == 2 | brd.array2D[(int)pos.x, (int)pos.y - 1] == 8 | brd.array2D[(int)pos.x, (int)pos.y - 1] == 5)
             {
                 brd.array2D[(int)pos.x, (int)pos.y - 1] = 51; per = brd.array2D[(int)pos.x, (int)pos.y - 1];
@@ -115,6 +119,10 @@ public class MinecsdmScript:MonoBehaviour
             if (brd.array2D[(int)pos.x, (int)pos.y - 1] != 0 & brd.array2D[(int)pos.x, (int)pos.y - 1] != 15
                 & transform.position == pos & km >= 2)
             {
+                if (brd.array2D[(int)pos.x, (int)pos.y + 1] == 2 | brd.array2D[(int)pos.x, (int)pos.y + 1] == 8 | brd.array2D[(int)pos.x, (int)pos.y + 1] == 5)
+                {
+                    brd.array2D[(int)pos.x, (int)pos.y + 1] = 51; per = brd.array2D[(int)pos.x, (int)pos.y + 1];
+                }
                 if (brd.array2D[(int)pos.x, (int)pos.y - 1] == 2 | brd.array2D[(int)pos.x, (int)pos.y - 1] == 8 | brd.array2D[(int)pos.x, (int)pos.y - 1] == 5)
                 {
                     brd.array2D[(int)pos.x, (int)pos.y - 1] = 51; per = brd.array2D[(int)pos.x, (int)pos.y - 1];

@@ -58,9 +58,9 @@ public class Stone2csdmines : MonoBehaviour
 
 
 
-        // After a one-cell drop onto a non-empty cell, km is cleared, so a short drop never counts
-        // toward the two-cell rule below.
-        if(!(brd.array2D[(int)pos.x, (int)pos.y-1] == 0) && (transform.position == pos) && km == 1)
+        // After a one-cell drop onto a non-empty cell, or any drop onto something other than a 5,
+        // km is cleared, so only the current drop counts toward the two-cell rule below.
+        if(!(brd.array2D[(int)pos.x, (int)pos.y-1] == 0) && (transform.position == pos) && (km == 1 || brd.array2D[(int)pos.x, (int)pos.y-1] != 5))
         {
             km = 0;
 

@@ -58,8 +58,9 @@ public class Stone2csdmines1 : MonoBehaviour
 
 
 
-        // A landing after a one-cell fall clears km, so short drops never trigger the 5 cell.
-        if(!(brd.array2D[(int)pos.x, (int)pos.y-1] == 0) && (transform.position == pos) && km == 1)
+        // A landing after a one-cell fall, or on anything but a 5, clears km, so short drops never
+        // trigger the 5 cell.
+        if(!(brd.array2D[(int)pos.x, (int)pos.y-1] == 0) && (transform.position == pos) && (km == 1 || brd.array2D[(int)pos.x, (int)pos.y-1] != 5))
         {
             km = 0;
 

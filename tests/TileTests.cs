@@ -34,6 +34,36 @@ public class TileTests
         Assert.Equal(5, m.array2D[20, 30]);
     }
 
+    // A mine resting on one that a chain reaches goes with it; a stone that fell far and is later
+    // pushed onto a mine leaves it.
+    [Fact]
+    public void AMineAboveAnExplodingMineGoes_AStonePushedOntoAMineDoesNotSetItOff()
+    {
+        var m = Scene.Level2("t_stack", Floor.Append((11, 29, 0)).Append((11, 28, 9)).Append((9, 30, 9)).Append((11, 31, 9)).ToArray());
+        Scene.Put<MinecsdmScript>(m, 11, 29);
+        Scene.Put<MinecsdmScript>(m, 10, 30);
+        var top = Scene.Put<MinecsdmScript>(m, 10, 31);
+        Scene.Put<MinecsdmScript>(m, 12, 33);
+        Scene.Run(3);
+        Assert.Equal("minexplose", top.GetComponent<Animator>().state);
+        Assert.DoesNotContain(top.gameObject, Host.Objects);
+
+        Check<Stone2csdmines>();
+        Check<Stone2csdmines1>();
+
+        static void Check<T>() where T : MonoBehaviour, new()
+        {
+            var m = Scene.Level2("t_onmine", Floor.Append((8, 29, 0)).Append((8, 28, 9)).ToArray());
+            var mine = Scene.Put<MinecsdmScript>(m, 8, 29);
+            Scene.Put<T>(m, 7, 33);
+            Scene.Run(1);
+            Scene.Step(m, "d");
+            Scene.Run(1);
+            Assert.Equal(5, m.array2D[8, 29]);
+            Assert.Contains(mine.gameObject, Host.Objects);
+        }
+    }
+
     // A stone that drops into a cell an explosion or a crumble has cleared keeps its 4 there, and
     // a mine that has fallen onto an exploding one goes with its cell cleared.
     [Fact]
