@@ -69,9 +69,9 @@ public class Sw : MonoBehaviour
                     Debug.Log("Tap");
                 }
             }
-                // Only the end of the touch resets dir; with two or more fingers it keeps its last
-                // value.
-                if (touch.phase == TouchPhase.Ended)
+                // Only the end or the cancelling of the touch resets dir; with two or more fingers
+                // it keeps its last value.
+                if (touch.phase == TouchPhase.Ended | touch.phase == TouchPhase.Canceled)
                 {
                     dir = 0;
                 } 

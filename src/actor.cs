@@ -54,7 +54,7 @@ public class Actor : MonoBehaviour
                   anim.SetBool("ddd", false);
                   anim.SetBool("sss", false);
                }
-               else if (brd.array2D[(int)pos.x - 1, (int)pos.y] == 2 & brd.array2D[(int)pos.x - 2, (int)pos.y] == 0)
+               else if (brd.array2D[(int)pos.x - 1, (int)pos.y] == 2 && brd.array2D[(int)pos.x - 2, (int)pos.y] == 0)
                {
                   brd.array2D[(int)pos.x, (int)pos.y] = 0;
                   brd.array2D[(int)pos.x - 1, (int)pos.y] = 3;
@@ -79,7 +79,7 @@ public class Actor : MonoBehaviour
              	anim.SetBool("ddd", true);
              	anim.SetBool("sss", false);
          	}
-         	else if (brd.array2D[(int)pos.x + 1, (int)pos.y] == 2 & brd.array2D[(int)pos.x + 2, (int)pos.y] == 0)
+         	else if (brd.array2D[(int)pos.x + 1, (int)pos.y] == 2 && brd.array2D[(int)pos.x + 2, (int)pos.y] == 0)
          	{
             	peredvflag = true;
          	}
@@ -107,7 +107,7 @@ public class Actor : MonoBehaviour
              	anim.SetBool("ddd", false);
              	anim.SetBool("sss", false);
          	}
-         	else if (brd.array2D[(int)pos.x, (int)pos.y + 1] == 2 & brd.array2D[(int)pos.x, (int)pos.y + 2] == 0)
+         	else if (brd.array2D[(int)pos.x, (int)pos.y + 1] == 2 && brd.array2D[(int)pos.x, (int)pos.y + 2] == 0)
          	{
              	brd.array2D[(int)pos.x, (int)pos.y] = 0;
              	brd.array2D[(int)pos.x, (int)pos.y + 1] = 3;
@@ -132,7 +132,7 @@ public class Actor : MonoBehaviour
              	anim.SetBool("ddd", false);
              	anim.SetBool("sss", true);
          	}
-         	else if (brd.array2D[(int)pos.x, (int)pos.y - 1] == 2 & brd.array2D[(int)pos.x, (int)pos.y - 2] == 0)
+         	else if (brd.array2D[(int)pos.x, (int)pos.y - 1] == 2 && brd.array2D[(int)pos.x, (int)pos.y - 2] == 0)
          	{
 				brd.array2D[(int)pos.x, (int)pos.y] = 0;
             	brd.array2D[(int)pos.x, (int)pos.y - 1] = 3;

@@ -52,7 +52,7 @@ public class HudTests
     }
 
     // Past 6% of the screen height the larger travel sets dir (a tie counts as vertical) until the
-    // touch ends; a shorter move is a tap and leaves dir.
+    // touch ends or is cancelled; a shorter move is a tap and leaves dir.
     [Fact]
     public void SwipesSetADirectionUntilTheTouchEnds()
     {
@@ -67,6 +67,9 @@ public class HudTests
         Assert.Equal(6, Swipe(near, 0));
 
         Touch(TouchPhase.Ended, 0, 0);
+        Assert.Equal(0, sw.dir);
+        Swipe(far, 10);
+        Touch(TouchPhase.Canceled, 0, 0);
         Assert.Equal(0, sw.dir);
 
         int Swipe(float dx, float dy)
@@ -84,7 +87,7 @@ public class HudTests
     }
 
     // Steps into free cells and into 7, pushes a 2 left, up or down; a wall stops it, and a 2 on
-    // its right only sets peredvflag.
+    // its right only sets peredvflag. At the edge wall it stays.
     [Fact]
     public void TheSimpleWalkerStepsAndPushes_NotIntoAWall()
     {
@@ -112,5 +115,14 @@ public class HudTests
         Assert.Equal((3, 4), Scene.Cell(actor));
         Assert.True(actor.peredvflag);
         Assert.Equal(2, m.array2D[4, 4]);
+
+        // Pressed against the edge wall at column 1 and row 1, it stays.
+        m = Scene.Level2("t_actor2", (1, 1, 3));
+        m.almove = false;
+        actor = Scene.Put<Actor>(m, 1, 1);
+        Scene.Run(0.1f);
+        Scene.Tap("a");
+        Scene.Tap("s");
+        Assert.Equal((1, 1), Scene.Cell(actor));
     }
 }
