@@ -112,6 +112,13 @@ public class ExitScript : MonoBehaviour
     }
 
 
+    // The banner and the interstitial are released with the exit, when its level is unloaded.
+    void OnDestroy()
+    {
+        bannerView.Destroy();
+        interstitial.Destroy();
+    }
+
     private AdRequest CreateAdRequest()
     {
         // Every request is marked as not child-directed.

@@ -45,6 +45,7 @@ public class ChestExitTests
     }
 
     // Stars: 3 with both coin kinds complete, 2 with one, 1 with none; a worse run keeps a saved 3.
+    // The ads are released with the exit.
     [Fact]
     public void TheExitRatesTheLevelAndRequestsAds_AWorseRunKeepsTheBest()
     {
@@ -59,6 +60,9 @@ public class ChestExitTests
         var interstitial = Assert.IsType<InterstitialAd>(MobileAds.Loaded[1]);
         Assert.Equal("ca-app-pub-0000000000000000/1111111111", interstitial.AdUnitId);
         Assert.Equal(new bool?[] { false, false }, new[] { banner.Request.TagForChildDirectedTreatment, interstitial.Request.TagForChildDirectedTreatment });
+        Object.Destroy(exit.gameObject);
+        Host.Frame(Scene.Dt);
+        Assert.True(banner.Destroyed & interstitial.Destroyed);
 
         exit = Exit(1, 0, null, 2);
         Assert.True(exit.zv3.activeSelf);

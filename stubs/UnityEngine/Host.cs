@@ -137,16 +137,23 @@ namespace UnityEngine
 				destroys.Add(new Pending { target = obj, due = time + t });
 		}
 
+		// Destroys an object or a component; each component gets OnDestroy when it goes.
 		static void Remove(Object target)
 		{
 			if (target is GameObject go)
 			{
 				foreach (Component c in go.components)
+				{
+					if (!c.destroyed)
+						Call(c, "OnDestroy");
 					c.destroyed = true;
+				}
 				go.destroyed = true;
 			}
 			else if (target is Component c)
 			{
+				if (!c.destroyed)
+					Call(c, "OnDestroy");
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 			}
