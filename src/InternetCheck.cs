@@ -31,7 +31,7 @@ public class InternetCheck : MonoBehaviour
             Debug.Log("Good");
             internUI.SetActive(false);
             Time.timeScale = 1f;
-            // GameIsPaused is never reset here, so it stays true after the connection returns.
+            GameIsPaused = false;
             fh = false;
             ff = true;
         }
@@ -56,6 +56,7 @@ public class InternetCheck : MonoBehaviour
             Debug.Log("Good");
             internUI.SetActive(false);
             Time.timeScale = 1f;
+            GameIsPaused = false;
             fh = false;
             ff = true;
         }

@@ -73,8 +73,10 @@ public class SWScript : MonoBehaviour
             }
         }
         // The end state of each animation flips iswerh, restores the player and unlocks the lever;
-        // fru makes this happen only once per pull.
-        if(anim.GetCurrentAnimatorStateInfo(0).IsName("New State 0")&fru){
+        // fru makes this happen only once per pull, and iswerh makes only the end of the pull
+        // under way count, not the previous pull's end state that the animator still reports in
+        // the frame a new pull starts.
+        if(anim.GetCurrentAnimatorStateInfo(0).IsName("New State 0")&fru&iswerh){
             iswerh = false;
             fru =false;
             brd.almove = true;
@@ -83,7 +85,7 @@ public class SWScript : MonoBehaviour
            brd.player.GetComponent<SpriteRenderer>().enabled = true; 
            swf = true;
         }
-        if(anim.GetCurrentAnimatorStateInfo(0).IsName("New State 4")&fru){
+        if(anim.GetCurrentAnimatorStateInfo(0).IsName("New State 4")&fru&!iswerh){
             iswerh = true;
             fru =false;
             brd.almove = true;
