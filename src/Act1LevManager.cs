@@ -74,7 +74,7 @@ public class Act1LevManager : MonoBehaviour
                     array2D[y, x] = 1;
                     // The text line index becomes world x and the column becomes world y, so the
                     // layout appears rotated relative to the file.
-                    GameObject cube = (GameObject)Instantiate(edgewall, new Vector3(y, x, -1), Quaternion.identity);
+                    Instantiate(edgewall, new Vector3(y, x, -1), Quaternion.identity);
                 }
                 else if (symb == "9")
                 {
@@ -82,7 +82,7 @@ public class Act1LevManager : MonoBehaviour
                     // Changes the prefab's own sprite before cloning, so each wall copy takes
                     // whichever of the six sprites was picked just before it.
                     wall.GetComponent<SpriteRenderer>().sprite = wallar[UnityEngine.Random.Range(0, 6)];
-                    GameObject cube = (GameObject)Instantiate(wall, new Vector3(y, x, -1), Quaternion.identity);
+                    Instantiate(wall, new Vector3(y, x, -1), Quaternion.identity);
                 }
                 else if (symb == "3")
                 {
@@ -96,7 +96,7 @@ public class Act1LevManager : MonoBehaviour
                     poscamera.y = x;
                     poscamera.z = -12;
                     mcamera.transform.position = poscamera;
-                    GameObject cube = (GameObject)Instantiate(backgr, new Vector3(y, x, 0), Quaternion.identity);
+                    Instantiate(backgr, new Vector3(y, x, 0), Quaternion.identity);
                     array2D[y, x] = 3;
                 }
                 else if (symb == "0")
@@ -104,7 +104,7 @@ public class Act1LevManager : MonoBehaviour
                     // Unrecognised symbols leave the cell at its default 0, which the movement
                     // checks treat as walkable, but no floor tile is spawned for them.
                     array2D[y, x] = 0;
-                    GameObject cube = (GameObject)Instantiate(backgr, new Vector3(y, x, 0), Quaternion.identity);
+                    Instantiate(backgr, new Vector3(y, x, 0), Quaternion.identity);
                 }
                 else if (symb == "7")
                 {

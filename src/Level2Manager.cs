@@ -95,17 +95,17 @@ public Sw sw;
                 array2D[i, j] = number;
                 if (number == 1)
                 {
-                    GameObject clone = Instantiate(edgewall, new Vector3(i, j, 0f), Quaternion.identity);
+                    Instantiate(edgewall, new Vector3(i, j, 0f), Quaternion.identity);
                 }
                 else if (number == 9)
                 {
-                    GameObject clone = Instantiate(wall, new Vector3(i, j, 0), Quaternion.identity);
+                    Instantiate(wall, new Vector3(i, j, 0), Quaternion.identity);
                 }
                 else
                 {
                     // Every code other than 1 and 9, including 0, 3, 8, 10 and 16, gets a
                     // background tile.
-                    GameObject clone = Instantiate(backgr, new Vector3(i, j, 0), Quaternion.identity);
+                    Instantiate(backgr, new Vector3(i, j, 0), Quaternion.identity);
                 }
             }
         }

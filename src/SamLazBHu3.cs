@@ -38,7 +38,7 @@ public class SamLazBHu3 : MonoBehaviour
             if (brd.array2D[(int)pos.x, (int)pos.y - 1] == 0)
             {
                 // Spawns a beam piece every frame the cell below stays empty.
-                GameObject lopassbvt = Instantiate(prefly4, new Vector3((int)pos.x, (int)pos.y - 1, -1), Quaternion.identity);
+                Instantiate(prefly4, new Vector3((int)pos.x, (int)pos.y - 1, -1), Quaternion.identity);
             }
 
             // Player in the beam cell ends the level and disables further moves.

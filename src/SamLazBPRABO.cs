@@ -37,7 +37,7 @@ public class SamLazBPRABO : MonoBehaviour
             // One beam piece in the right-hand neighbour if it is empty.
             if (brd.array2D[(int)pos.x + 1, (int)pos.y] == 0)
             {
-                GameObject lopassbvt = Instantiate(prefly4, new Vector3((int)pos.x + 1, (int)pos.y, -1), Quaternion.identity);
+                Instantiate(prefly4, new Vector3((int)pos.x + 1, (int)pos.y, -1), Quaternion.identity);
             }
             // Player on that cell ends the level.
             if(brd.array2D[(int)pos.x + 1, (int)pos.y] == 3)

@@ -37,7 +37,7 @@ public class SamLazEngine : MonoBehaviour
             ko = -1;
             while (brd.array2D[(int)pos.x, (int)pos.y + ko] == 0)
             {
-                GameObject lopassbvt = Instantiate(prefly4, new Vector3((int)pos.x, (int)pos.y + ko, -1), Quaternion.identity);
+                Instantiate(prefly4, new Vector3((int)pos.x, (int)pos.y + ko, -1), Quaternion.identity);
                 ko--;
             }
 
@@ -48,7 +48,7 @@ public class SamLazEngine : MonoBehaviour
             {
                 if (brd.array2D[(int)pos.x, (int)pos.y + po - 1] == 0)
                 {
-                    GameObject lopassbvt = Instantiate(prefly4, new Vector3((int)pos.x, (int)pos.y + po - 1, -1), Quaternion.identity);
+                    Instantiate(prefly4, new Vector3((int)pos.x, (int)pos.y + po - 1, -1), Quaternion.identity);
                 }
                 po--;
             }

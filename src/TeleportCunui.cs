@@ -32,13 +32,13 @@ public class TeleportCunui : MonoBehaviour
         {
             vl = false;
             // The clone is placed at truncated coordinates and z -1, one cell above this block.
-            GameObject clone = Instantiate(prefStn, new Vector3((int)pos.x, (int)pos.y+1, -1f), Quaternion.identity);
+            Instantiate(prefStn, new Vector3((int)pos.x, (int)pos.y+1, -1f), Quaternion.identity);
         }
         // A 5 above the yellow teleport spawns a mine in the same way, once, controlled by vk.
         if (brd.array2D[(int)tlpY.pos.x, (int)tlpY.pos.y +1] == 5 & transform.position == pos & vk)
         {
             vk = false;
-            GameObject clone = Instantiate(prefMine, new Vector3((int)pos.x, (int)pos.y+1, -1f), Quaternion.identity);
+            Instantiate(prefMine, new Vector3((int)pos.x, (int)pos.y+1, -1f), Quaternion.identity);
         }
 
         if (transform.position == pos)

@@ -250,7 +250,7 @@ public class WDLaz : MonoBehaviour
             // player in that cell instead opens the lose menu and stops all movement.
             if (brd.array2D[(int)pos.x - 1, (int)pos.y + 1] == 0 & brd.array2D[(int)pos.x, (int)pos.y+1] == 8)
             {
-                GameObject e = Instantiate(prflBLb, new Vector3((int)pos.x - 1, (int)pos.y + 1, -1 ), Quaternion.identity);
+                Instantiate(prflBLb, new Vector3((int)pos.x - 1, (int)pos.y + 1, -1 ), Quaternion.identity);
                 
             }
             else if (brd.array2D[(int)pos.x - 1, (int)pos.y + 1] == 3 & brd.array2D[(int)pos.x, (int)pos.y+1] == 8)
@@ -264,7 +264,7 @@ public class WDLaz : MonoBehaviour
 
             if (brd.array2D[(int)pos.x + 1, (int)pos.y + 1] == 0 & brd.array2D[(int)pos.x, (int)pos.y+1] == 6)
             {
-                GameObject e = Instantiate(prflBPR, new Vector3((int)pos.x + 1, (int)pos.y + 1, -1 ), Quaternion.identity);
+                Instantiate(prflBPR, new Vector3((int)pos.x + 1, (int)pos.y + 1, -1 ), Quaternion.identity);
                 
             }
 

@@ -72,7 +72,7 @@ public class WDLy4BLeBo : MonoBehaviour
             if (brd.array2D[(int)pos.x - 1, (int)pos.y] == 0)
             {
                 // The copy's Start writes 94, which stops further copies into the same cell.
-                GameObject maple = Instantiate(gameObject, new Vector3((int)pos.x - 1, (int)pos.y, -1), Quaternion.identity);
+                Instantiate(gameObject, new Vector3((int)pos.x - 1, (int)pos.y, -1), Quaternion.identity);
             }
 
             // A 17 struck by the beam becomes 4.

@@ -68,7 +68,7 @@ public class WDLy4BPRaBo : MonoBehaviour
             // Spreads right into free cells; the new copy marks its own cell 96 in Start.
             if (brd.array2D[(int)pos.x + 1, (int)pos.y] == 0)
             {
-                GameObject maple = Instantiate(gameObject, new Vector3((int)pos.x + 1, (int)pos.y, -1), Quaternion.identity);
+                Instantiate(gameObject, new Vector3((int)pos.x + 1, (int)pos.y, -1), Quaternion.identity);
             }
 
             if (brd.array2D[(int)pos.x + 1, (int)pos.y] == 17)

@@ -36,7 +36,7 @@ public class WdLazMakPropyck : MonoBehaviour
         if (brd.array2D[(int)pos.x - 1, (int)pos.y] == 96 & brd.array2D[(int)pos.x, (int)pos.y] == 26)
         {
             brd.array2D[(int)pos.x, (int)pos.y] = 6;
-            GameObject beam = Instantiate(prflBPR, new Vector3((int)pos.x + 1, (int)pos.y, -1), Quaternion.identity);
+            Instantiate(prflBPR, new Vector3((int)pos.x + 1, (int)pos.y, -1), Quaternion.identity);
             gameObject.GetComponent<SpriteRenderer>().sprite = spr1;
 
         }

@@ -35,7 +35,7 @@ public class WdweterScript : MonoBehaviour {
             {
                 // This runs every frame while the cell above stays 0, so spawning stops only when
                 // something writes a nonzero code there.
-                GameObject obj = (GameObject)Instantiate(prefwetr, new Vector3((int)pos.x, (int)pos.y + 1, -1), Quaternion.identity);
+                Instantiate(prefwetr, new Vector3((int)pos.x, (int)pos.y + 1, -1), Quaternion.identity);
             }
 
             // Cells holding 0 or 110 let the source fall one cell at a time.

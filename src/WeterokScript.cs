@@ -42,7 +42,7 @@ public class WeterokScript : MonoBehaviour {
         // jiv blocks cloning after Destroy, which only takes effect at the end of the frame.
         if (jiv && brd.array2D[(int)pos.x, (int)pos.y + 1] == 0){ 
 
-        GameObject obj=(GameObject)Instantiate(gameObject, new Vector3((int)pos.x, (int)pos.y+1, -1), Quaternion.identity);
+        Instantiate(gameObject, new Vector3((int)pos.x, (int)pos.y+1, -1), Quaternion.identity);
         }
 	}
 }
