@@ -54,7 +54,7 @@ public class Stone1 : MonoBehaviour {
                 fk = false;
                 maudio.Play();
                 nap = 6;
-                ka -= (float)0.5;
+                ka -= 0.5f;
                 xa = 90 * ka;
                 pos += Vector3.right/2;
             }
@@ -65,7 +65,7 @@ public class Stone1 : MonoBehaviour {
                 fk = false;
                 maudio.Play();
                 nap = 4;
-                ka += (float)0.5;
+                ka += 0.5f;
                 xa = 90 * ka;
                 pos += Vector3.left/2;
             }
@@ -120,7 +120,7 @@ public class Stone1 : MonoBehaviour {
                 // The player advances half a cell, matching the stone's first half-step.
                 brd.pospl += Vector3.right / 2;
                 nap = 6;
-                ka -= (float)0.5;
+                ka -= 0.5f;
                 xa = 90 * ka;
                 pos += Vector3.right/2;
             }
@@ -158,7 +158,7 @@ public class Stone1 : MonoBehaviour {
                 brd.n = 4;
                 brd.pospl += Vector3.left / 2;
                 nap = 4;
-                ka += (float)0.5;
+                ka += 0.5f;
                 xa = 90 * ka;
                 pos += Vector3.left/2;
             }
@@ -169,7 +169,7 @@ public class Stone1 : MonoBehaviour {
         if (!fk & nap == 4 & transform.position == pos)
         {
 
-            ka += (float)0.5;
+            ka += 0.5f;
             xa = 90 * ka;
             pos += Vector3.left/2;
             nap = 0;
@@ -178,7 +178,7 @@ public class Stone1 : MonoBehaviour {
         if (!fk & nap == 6 & transform.position == pos)
         {
 
-            ka -= (float)0.5;
+            ka -= 0.5f;
             xa = 90 * ka;
             pos += Vector3.right/2;
             nap = 0;

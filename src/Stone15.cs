@@ -63,7 +63,7 @@ public class Stone15 : MonoBehaviour {
                 fk = false;
                 maudio.Play();
                 nap = 6;
-                ka -= (float)0.5;
+                ka -= 0.5f;
                 xa = 90 * ka;
                 pos += Vector3.right/2;
             }
@@ -75,7 +75,7 @@ public class Stone15 : MonoBehaviour {
                 fk = false;
                 maudio.Play();
                 nap = 4;
-                ka += (float)0.5;
+                ka += 0.5f;
                 xa = 90 * ka;
                 pos += Vector3.left/2;
             }
@@ -148,7 +148,7 @@ public class Stone15 : MonoBehaviour {
                     // The player moves half a cell, matching the stone's first half-step.
                     brd.pospl += Vector3.right / 2;
                     nap = 6;
-                    ka -= (float)0.5;
+                    ka -= 0.5f;
                     xa = 90 * ka;
                     pos += Vector3.right/2;
                 }
@@ -189,7 +189,7 @@ public class Stone15 : MonoBehaviour {
                     brd.n = 4;
                     brd.pospl += Vector3.left / 2;
                     nap = 4;
-                    ka += (float)0.5;
+                    ka += 0.5f;
                     xa = 90 * ka;
                     pos += Vector3.left/2;
                 }
@@ -201,7 +201,7 @@ public class Stone15 : MonoBehaviour {
         if (!fk & nap == 4 & transform.position == pos)
         {
 
-            ka += (float)0.5;
+            ka += 0.5f;
             xa = 90 * ka;
             pos += Vector3.left/2;
             nap = 0;
@@ -211,7 +211,7 @@ public class Stone15 : MonoBehaviour {
         if (!fk & nap == 6 & transform.position == pos)
         {
 
-            ka -= (float)0.5;
+            ka -= 0.5f;
             xa = 90 * ka;
             pos += Vector3.right/2;
             nap = 0;

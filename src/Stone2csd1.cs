@@ -53,7 +53,7 @@ public class Stone2csd1 : MonoBehaviour {
                 fk = false;
                 maudio.Play();
                 nap = 6;
-                ka -= (float)0.5;
+                ka -= 0.5f;
                 xa = 90 * ka;
                 pos += Vector3.right/2;
             }
@@ -64,7 +64,7 @@ public class Stone2csd1 : MonoBehaviour {
                 fk = false;
                 maudio.Play();
                 nap = 4;
-                ka += (float)0.5;
+                ka += 0.5f;
                 xa = 90 * ka;
                 pos += Vector3.left/2;
             }
@@ -117,7 +117,7 @@ public class Stone2csd1 : MonoBehaviour {
                 // Player moves half a cell, matching the stone's first half-step.
                 brd.pospl += Vector3.right / 2;
                 nap = 6;
-                ka -= (float)0.5;
+                ka -= 0.5f;
                 xa = 90 * ka;
                 pos += Vector3.right/2;
             }
@@ -155,7 +155,7 @@ public class Stone2csd1 : MonoBehaviour {
                 brd.n = 4;
                 brd.pospl += Vector3.left / 2;
                 nap = 4;
-                ka += (float)0.5;
+                ka += 0.5f;
                 xa = 90 * ka;
                 pos += Vector3.left/2;
             }
@@ -166,7 +166,7 @@ public class Stone2csd1 : MonoBehaviour {
         if (!fk & nap == 4 & transform.position == pos)
         {
 
-            ka += (float)0.5;
+            ka += 0.5f;
             xa = 90 * ka;
             pos += Vector3.left/2;
             nap = 0;
@@ -176,7 +176,7 @@ public class Stone2csd1 : MonoBehaviour {
         if (!fk & nap == 6 & transform.position == pos)
         {
 
-            ka -= (float)0.5;
+            ka -= 0.5f;
             xa = 90 * ka;
             pos += Vector3.right/2;
             nap = 0;
