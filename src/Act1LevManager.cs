@@ -55,11 +55,9 @@ public class Act1LevManager : MonoBehaviour
         anim = player.GetComponent<Animator>();
         pospl = player.transform.position;
         poscamera = mcamera.transform.position;
-        Scene scene = SceneManager.GetActiveScene();
-        string name = scene.name;
         // The resource must share the scene's exact name; if none is found, the cast yields null
         // and reading .text throws.
-        TextAsset textAsset = Resources.Load(name) as TextAsset;
+        TextAsset textAsset = Resources.Load(SceneManager.GetActiveScene().name) as TextAsset;
         // Splits only on '\n', so a layout saved with CRLF keeps '\r' on the last cell of each
         // line and that cell matches none of the symbols below.
         string[] lin = textAsset.text.Split("\n"[0]);

@@ -15,8 +15,7 @@ public class FiolDiamCounter : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        int k = brd.fiolCoinAmount;
         // Shows collected over total, for example "2/5".
-        mtext.text = k + "/" + brd.vsegoFiolCoint;
+        mtext.text = brd.fiolCoinAmount + "/" + brd.vsegoFiolCoint;
     }
 }

@@ -15,8 +15,7 @@ public class GoldCounter : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        int k = brd.goldKey;
         // Concatenating with "" turns the count into a string.
-        mtext.text = k + "";
+        mtext.text = brd.goldKey + "";
     }
 }

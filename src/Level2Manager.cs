@@ -62,11 +62,9 @@ public Sw sw;
         poscamera.y = 30;
         poscamera.z = -12;
         mcamera.transform.position = poscamera;
-        Scene currentSceme = SceneManager.GetActiveScene();
-        string sceneName = currentSceme.name;
         // Resources.Load returns null if no text asset with the scene's name exists. In that case
         // file.text throws a NullReferenceException.
-        TextAsset file = Resources.Load(sceneName) as TextAsset;
+        TextAsset file = Resources.Load(SceneManager.GetActiveScene().name) as TextAsset;
         string[] records, fields;
 
         // The text is split on '\n' only, after trailing line breaks are trimmed, so a file that

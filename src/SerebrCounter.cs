@@ -18,7 +18,6 @@ public class SerebrCounter : MonoBehaviour
     void Update()
     {
         // Read from the board each frame, so any change shows by the next frame.
-        int key = brd.serebrKey;
-        mtext.text = key.ToString();
+        mtext.text = brd.serebrKey.ToString();
     }
 }

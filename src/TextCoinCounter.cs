@@ -17,8 +17,7 @@ public class TextCoinCounter : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        int a = brd.coinAmount;
-        mtext.text = a.ToString()+"/"+brd.vsegoCoint;
+        mtext.text = brd.coinAmount.ToString()+"/"+brd.vsegoCoint;
 
     }
 }
