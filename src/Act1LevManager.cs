@@ -45,7 +45,7 @@ public class Act1LevManager : MonoBehaviour
     public int temp = 0;
 
     string symb;
-    string[] linin;
+    string[] fields;
     
     /// <summary>
     /// Runs before Start, so the grid and player position are ready before any Update reads them.
@@ -60,61 +60,61 @@ public class Act1LevManager : MonoBehaviour
         TextAsset textAsset = Resources.Load(SceneManager.GetActiveScene().name) as TextAsset;
         // Splits only on '\n', so a layout saved with CRLF keeps '\r' on the last cell of each
         // line and that cell matches none of the symbols below.
-        string[] lin = textAsset.text.Split("\n"[0]);
-        for (int y = 0; y < lin.Length; y++)
+        string[] records = textAsset.text.Split('\n');
+        for (int x = 0; x < records.Length; x++)
         {
-            linin = lin[y].Split(","[0]);
-            for (int x = 0; x < linin.Length; x++)
+            fields = records[x].Split(',');
+            for (int y = 0; y < fields.Length; y++)
             {
-                symb = linin[x];
+                symb = fields[y];
                 if (symb == "1")
                 {
-                    array2D[y, x] = 1;
+                    array2D[x, y] = 1;
                     // The text line index becomes world x and the column becomes world y, so the
                     // layout appears rotated relative to the file.
-                    Instantiate(edgewall, new Vector3(y, x, -1), Quaternion.identity);
+                    Instantiate(edgewall, new Vector3(x, y, -1), Quaternion.identity);
                 }
                 else if (symb == "9")
                 {
-                    array2D[y, x] = 9;
+                    array2D[x, y] = 9;
                     // Changes the prefab's own sprite before cloning, so each wall copy takes
                     // whichever of the six sprites was picked just before it.
                     wall.GetComponent<SpriteRenderer>().sprite = wallar[UnityEngine.Random.Range(0, 6)];
-                    Instantiate(wall, new Vector3(y, x, -1), Quaternion.identity);
+                    Instantiate(wall, new Vector3(x, y, -1), Quaternion.identity);
                 }
                 else if (symb == "3")
                 {
-                    pospl.x = y;
-                    pospl.y = x;
+                    pospl.x = x;
+                    pospl.y = y;
                     pospl.z = -2;
                     player.transform.position = pospl;
                     // The camera starts at x = 9, the same value LateUpdate clamps to as its lower
                     // x bound.
                     poscamera.x = 9;
-                    poscamera.y = x;
+                    poscamera.y = y;
                     poscamera.z = -12;
                     mcamera.transform.position = poscamera;
-                    Instantiate(backgr, new Vector3(y, x, 0), Quaternion.identity);
-                    array2D[y, x] = 3;
+                    Instantiate(backgr, new Vector3(x, y, 0), Quaternion.identity);
+                    array2D[x, y] = 3;
                 }
                 else if (symb == "0")
                 {
                     // Unrecognised symbols leave the cell at its default 0, which the movement
                     // checks treat as walkable, but no floor tile is spawned for them.
-                    array2D[y, x] = 0;
-                    Instantiate(backgr, new Vector3(y, x, 0), Quaternion.identity);
+                    array2D[x, y] = 0;
+                    Instantiate(backgr, new Vector3(x, y, 0), Quaternion.identity);
                 }
                 else if (symb == "7")
                 {
-                    array2D[y, x] = 7;
+                    array2D[x, y] = 7;
                 }
                 else if (symb == "8")
                 {
-                    array2D[y, x] = 8;
+                    array2D[x, y] = 8;
                 }
                 else if (symb == "6")
                 {
-                    array2D[y, x] = 6;
+                    array2D[x, y] = 6;
                 }
             }
         }
