@@ -26,11 +26,12 @@ public class Boxcdsm : MonoBehaviour
     }
     private void Update()
     {
-        // This check runs on every frame while the cell holds 51, so ff lets test1 start only once.
+        // This check runs on every frame while the cell holds 51, so ff lets BlowUp start only
+        // once.
         if(transform.position == pos && brd.array2D[(int)pos.x, (int)pos.y] == 51 && ff){
 
             ff = false;
-            StartCoroutine(test1());
+            StartCoroutine(BlowUp());
         }
         // All conditions sit in one if statement: the box must be at rest, the player must stand
         // on pospl and be left of the box, and the right-hand cell must be 0.
@@ -88,7 +89,7 @@ public class Boxcdsm : MonoBehaviour
      /// <summary>
      /// Waits 0.5 s, then plays the destroy animation; the cell is cleared last.
      /// </summary>
-     IEnumerator test1()
+     IEnumerator BlowUp()
     {
     yield return new WaitForSeconds(0.5f);
         animator.Play("boxdestroy");

@@ -37,18 +37,18 @@ public class BreakWall2csd2 : MonoBehaviour
     }
     private void Update()
     {
-        // 66 means the chain has reached this wall; ff lets tst2 start only once, and it sets the
-        // cell to 0 after 0.07 s.
+        // 66 means the chain has reached this wall; ff lets Crumble start only once, and it sets
+        // the cell to 0 after 0.07 s.
         if (brd.array2D[x, y] == 66 && ff)
         {
             ff = false;
-            StartCoroutine(tst2());
+            StartCoroutine(Crumble());
         }
         // The check on the cell still being 6 stops the break from restarting on later frames once
-        // tst has set the cell to 0.
+        // BreakRight has set the cell to 0.
         if ((Input.GetKey("d")|| sw.dir == 6)  && player.transform.position == brd.pospl && brd.array2D[(int)pos.x - 1, (int)pos.y] == 3 && brd.array2D[(int)pos.x, (int)pos.y] == 6)
         {
-            StartCoroutine(tst());
+            StartCoroutine(BreakRight());
             Destroy(gameObject, 0.7f);
         }
 
@@ -61,7 +61,7 @@ public class BreakWall2csd2 : MonoBehaviour
         if ((Input.GetKey("w") || sw.dir == 8)  && player.transform.position == brd.pospl && brd.array2D[(int)pos.x, (int)pos.y - 1] == 3 && brd.array2D[(int)pos.x, (int)pos.y] == 6)
         {
             player.gameObject.GetComponent<SpriteRenderer>().sprite = brd.u2;
-            StartCoroutine(tstw());
+            StartCoroutine(BreakUp());
             Destroy(gameObject, 0.7f);
         }
         if ((Input.GetKey("s") || sw.dir == 2)  && player.transform.position == brd.pospl && brd.array2D[(int)pos.x, (int)pos.y + 1] == 3)
@@ -73,7 +73,7 @@ public class BreakWall2csd2 : MonoBehaviour
     /// The chain spreads only to the right (x+1) and up (y+1) neighbours, and only to those that
     /// are still 6.
     /// </summary>
-    IEnumerator tst2()
+    IEnumerator Crumble()
     {
         yield return new WaitForSeconds(0.07f);
         if(brd.array2D[x+1,y] == 6)
@@ -94,7 +94,7 @@ public class BreakWall2csd2 : MonoBehaviour
     /// It then runs the player's two-step strike with the wall's three crack frames 0.2 s apart,
     /// about 0.6 s in total, before the 0.7 s destroy.
     /// </summary>
-    IEnumerator tst()
+    IEnumerator BreakRight()
     {
         brd.almove = false;
         brd.array2D[x, y] = 0;
@@ -134,10 +134,10 @@ public class BreakWall2csd2 : MonoBehaviour
         brd.almove = true;
     }
     /// <summary>
-    /// Same as tst, but started by an upward press, so the chain goes to the cell above. The player
-    /// still uses the pmr strike flags.
+    /// Same as BreakRight, but started by an upward press, so the chain goes to the cell above.
+    /// The player still uses the pmr strike flags.
     /// </summary>
-    IEnumerator tstw()
+    IEnumerator BreakUp()
     {
         brd.almove = false;
         brd.array2D[x, y] = 0;

@@ -36,18 +36,18 @@ public class BreakWallcsd2mines1 : MonoBehaviour
     }
     private void Update()
     {
-        // 66 means the chain has reached this wall; ff lets tst2 start only once, and it sets the
-        // cell to 0 after 0.07 s.
+        // 66 means the chain has reached this wall; ff lets Crumble start only once, and it sets
+        // the cell to 0 after 0.07 s.
         if (brd.array2D[x, y] == 66 && ff)
         {
             ff = false;
-            StartCoroutine(tst2());
+            StartCoroutine(Crumble());
         }
-        // The check on the cell being 6 makes the break start only once; tst sets the cell to 0
-        // straight away.
+        // The check on the cell being 6 makes the break start only once; BreakRight sets the cell
+        // to 0 straight away.
         if ((Input.GetKey("d")|| sw.dir == 6)  && player.transform.position == brd.pospl && brd.array2D[(int)pos.x - 1, (int)pos.y] == 3 && brd.array2D[(int)pos.x, (int)pos.y] == 6)
         {
-            StartCoroutine(tst());
+            StartCoroutine(BreakRight());
             Destroy(gameObject, 0.7f);
         }
 
@@ -59,7 +59,7 @@ public class BreakWallcsd2mines1 : MonoBehaviour
         if ((Input.GetKey("w") || sw.dir == 8)  && player.transform.position == brd.pospl && brd.array2D[(int)pos.x, (int)pos.y - 1] == 3 && brd.array2D[(int)pos.x, (int)pos.y] == 6)
         {
             player.gameObject.GetComponent<SpriteRenderer>().sprite = brd.u2;
-            StartCoroutine(tstw());
+            StartCoroutine(BreakUp());
             Destroy(gameObject, 0.7f);
         }
         if ((Input.GetKey("s") || sw.dir == 2)  && player.transform.position == brd.pospl && brd.array2D[(int)pos.x, (int)pos.y + 1] == 3)
@@ -71,7 +71,7 @@ public class BreakWallcsd2mines1 : MonoBehaviour
     /// After 0.07 s the wall passes 66 on to its right and upper neighbours if they are still 6,
     /// then clears itself.
     /// </summary>
-    IEnumerator tst2()
+    IEnumerator Crumble()
     {
         yield return new WaitForSeconds(0.07f);
         if (brd.array2D[x + 1, y] == 6)
@@ -92,7 +92,7 @@ public class BreakWallcsd2mines1 : MonoBehaviour
     /// then plays 0.2 s strike and crack steps and sets almove back to true before the 0.7 s
     /// destroy.
     /// </summary>
-    IEnumerator tst()
+    IEnumerator BreakRight()
     {
         brd.almove = false;
         brd.array2D[x, y] = 0;
@@ -132,9 +132,9 @@ public class BreakWallcsd2mines1 : MonoBehaviour
         brd.almove = true;
     }
     /// <summary>
-    /// The upward version of tst: the chain goes to the cell above.
+    /// The upward version of BreakRight: the chain goes to the cell above.
     /// </summary>
-    IEnumerator tstw()
+    IEnumerator BreakUp()
     {
         brd.almove = false;
         brd.array2D[x, y] = 0;

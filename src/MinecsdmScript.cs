@@ -73,12 +73,12 @@ public class MinecsdmScript:MonoBehaviour
             {
                 brd.array2D[(int)pos.x + 1, (int)pos.y - 1] = 51; per = brd.array2D[(int)pos.x - 1, (int)pos.y - 1];
             }
-            // This runs every frame while the cell stays 51; ff lets test1 start only once, so a
+            // This runs every frame while the cell stays 51; ff lets Explode start only once, so a
             // later start cannot clear what has dropped into the cell since.
             if (ff)
             {
                 ff = false;
-                StartCoroutine(test1());
+                StartCoroutine(Explode());
             }
 
         } if (brd.array2D[(int)pos.x, (int)pos.y - 1] == 51 & transform.position == pos)
@@ -87,7 +87,7 @@ public class MinecsdmScript:MonoBehaviour
             almove = false;
         }
         // After a fall of two or more cells with movement stopped, the mine primes itself as 51,
-        // until test1 has started.
+        // until Explode has started.
         if (transform.position == pos & km >= 2 & !almove & ff)
         {
             brd.array2D[(int)pos.x, (int)pos.y] = 51;
@@ -153,7 +153,7 @@ public class MinecsdmScript:MonoBehaviour
                 }
                 km = 0;
                 ff = false;
-                StartCoroutine(test1());
+                StartCoroutine(Explode());
             }
             // Resting on another mine makes it roll right if both the side cell and the cell below
             // it are empty, and otherwise left.
@@ -230,7 +230,7 @@ public class MinecsdmScript:MonoBehaviour
     /// Stops movement, waits 0.5 s, plays the explosion, clears the cell, and destroys the object
     /// 0.5 s later.
     /// </summary>
-    IEnumerator test1()
+    IEnumerator Explode()
         {
         almove = false;
         yield return new WaitForSeconds(0.5f);

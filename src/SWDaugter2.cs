@@ -30,10 +30,10 @@ public class SWDaugter2 : MonoBehaviour
         if(SWitch.swf == false){
             if(SWitch.fff == true){
              brd.array2D[(int)pos.x, (int)pos.y] = 0;
-            StartCoroutine(tst(swdown));
+            StartCoroutine(ChangeSprite(swdown));
             }
             else if(SWitch.fff == false){
-            StartCoroutine(tst(swup));
+            StartCoroutine(ChangeSprite(swup));
             brd.array2D[(int)pos.x, (int)pos.y] = 501;
             }
         }
@@ -41,7 +41,7 @@ public class SWDaugter2 : MonoBehaviour
     /// <summary>
     /// Shows the in-between sprite for half a second, then the final sprite.
     /// </summary>
-    IEnumerator tst(Sprite sws){
+    IEnumerator ChangeSprite(Sprite sws){
         gameObject.GetComponent<SpriteRenderer>().sprite = swser;
         yield return new WaitForSeconds(0.5f);
         gameObject.GetComponent<SpriteRenderer>().sprite = sws;

@@ -33,31 +33,31 @@ public class SWScript2csd1 : MonoBehaviour
         // swf blocks a new coroutine until the last one has finished.
         if ((Input.GetKey("d")||sw.dir == 6) & player.transform.position == brd.pospl&brd.array2D[(int)pos.x - 1, (int)pos.y] == 3&swf)
         {
-            StartCoroutine(tst());
+            StartCoroutine(Pull());
         }
         // Pushing from the right, above or below runs the same guarded pull, so a held key
         // toggles fff once per pull, not once per frame.
         if ((Input.GetKey("a")||sw.dir == 4) & player.transform.position == brd.pospl
         && brd.array2D[(int)pos.x + 1, (int)pos.y] == 3&swf)
         {
-            StartCoroutine(tst());
+            StartCoroutine(Pull());
         }
         if ((Input.GetKey("w")||sw.dir == 8) & player.transform.position == brd.pospl
         && brd.array2D[(int)pos.x, (int)pos.y - 1] == 3&swf)
         {
-            StartCoroutine(tst());
+            StartCoroutine(Pull());
         }
         if ((Input.GetKey("s")||sw.dir == 2) & player.transform.position == brd.pospl
         && brd.array2D[(int)pos.x, (int)pos.y + 1] == 3&swf)
         {
-            StartCoroutine(tst());
+            StartCoroutine(Pull());
         }
     }
     /// <summary>
     /// Blocks board movement for about 0.4 s while the player plays pmr1, then pmr2, then settles
     /// on right2; fff is flipped at the start.
     /// </summary>
-    IEnumerator tst(){
+    IEnumerator Pull(){
         brd.almove = false;
         swf = false;
         fff = !fff;

@@ -29,10 +29,10 @@ public class WebDestcsdmines1 : MonoBehaviour
             Destroy(gameObject, 0.5f);
         }
         else if (brd.array2D[x, y] == 51){
-            StartCoroutine(test1());
+            StartCoroutine(BlowUp());
         }
     }
-    IEnumerator test1(){
+    IEnumerator BlowUp(){
         // Clearing the cell stops Update from starting the coroutine again. The web is gone 0.9 s
         // after the trigger.
         brd.array2D[x, y]=0;

@@ -30,10 +30,10 @@ public class Webdestroycdsm : MonoBehaviour
         }
         else if (brd.array2D[x, y] == 51)
         {
-            StartCoroutine(test1());
+            StartCoroutine(BlowUp());
         }
     }
-    IEnumerator test1()
+    IEnumerator BlowUp()
     {
         brd.array2D[x, y] = 0;
 
