@@ -407,8 +407,8 @@ public class Act1LevManager : MonoBehaviour
             fgf = true;
         }
 
-        // Nothing shown clears fgm, so this block and the n == 6 one run only if another script
-        // sets fgm to false.
+        // This class never clears fgm, so this block and the n == 6 one run only after a push by
+        // another script (a stone, the engine, a frozen snake) sets fgm to false.
         if (!fgm & n == 4 & player.transform.position == pospl)
         {
             anim.SetBool("kl1", false);

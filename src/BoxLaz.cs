@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Box for the Level3lazManager grid, with the same push rules as Boxcdsm but without the
+/// Box for the Level2Manager grid, with the same push rules as Boxcdsm but without the
 /// destroy-on-51 check.
 /// </summary>
 public class BoxLaz : MonoBehaviour

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Box for the Level2cdsmManager grid. A push changes the player's sprite directly instead of
+/// Box for the Level2Manager grid. A push changes the player's sprite directly instead of
 /// setting animator flags, and the only free target cell is 0.
 /// </summary>
 public class Boxcdsm : MonoBehaviour

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Breakable wall for the Level2csdm1Manager grid, with the same logic as BreakWall2csd2.
+/// Breakable wall for the Level2Manager grid, with the same logic as BreakWall2csd2.
 /// </summary>
 public class BreakWallcsd2mines1 : MonoBehaviour
 {

@@ -151,10 +151,8 @@ public Sw sw;
         }
         if (almove & !pscrpt.GameIsPaused)
         {
-            // Operator precedence matters here: && binds tighter than |, so only the "== 0" test
-            // is gated by the key, position and flag checks. A neighbour cell holding 10, 8 or 16
-            // makes this branch run on any frame, even with no key pressed and the player
-            // mid-move.
+            // | binds tighter than &&, so the key, position and flag checks gate every walkable
+            // code in the neighbour cell: 0, 10, 8 or 16.
             if ((Input.GetKey("d") | sw.dir == 6) & player.transform.position == pospl & fg & fgf & fgm && array2D[(int)pospl.x + 1, (int)pospl.y] == 0 | array2D[(int)pospl.x + 1, (int)pospl.y] == 10 | array2D[(int)pospl.x + 1, (int)pospl.y] == 8 | array2D[(int)pospl.x + 1, (int)pospl.y] == 16)
             {
                 // A 0 below the target cell selects the fg path and its right1 animation; any
@@ -223,8 +221,8 @@ public Sw sw;
 
 
             }
-            // This has the same precedence behaviour as the rightward test: the 10, 8 and 16
-            // alternatives skip the input and state guards.
+            // As in the rightward test, the key, position and flag checks gate all four walkable
+            // codes.
             if ((Input.GetKey("a") | sw.dir == 4) & player.transform.position == pospl && fg && fgf && fgm && array2D[(int)pospl.x - 1, (int)pospl.y] == 0 | array2D[(int)pospl.x - 1, (int)pospl.y] == 10 | array2D[(int)pospl.x - 1, (int)pospl.y] == 8 | array2D[(int)pospl.x - 1, (int)pospl.y] == 16)
             {
                 if (array2D[(int)pospl.x - 1, (int)pospl.y - 1] == 0)
@@ -281,8 +279,8 @@ public Sw sw;
                 n = 4;
             }
             // k counts vertical half-moves started. Its parity chooses top1 or top2 (and bot1 or
-            // bot2 for down) so the climbing animation alternates frames. Only the "== 0" term is
-            // gated by that parity because of the | precedence.
+            // bot2 for down) so the climbing animation alternates frames. Like the other checks,
+            // it gates all four walkable codes.
             if ((Input.GetKey("w") | sw.dir == 8) & player.transform.position == pospl & fg & fgf & fgm & k % 2 == 0 && array2D[(int)pospl.x, (int)pospl.y + 1] == 0 | array2D[(int)pospl.x, (int)pospl.y + 1] == 10 | array2D[(int)pospl.x, (int)pospl.y + 1] == 8 | array2D[(int)pospl.x, (int)pospl.y + 1] == 16)
             {
                 fg = false;
@@ -314,9 +312,9 @@ public Sw sw;
                 k++;
                 n = 8;
             }
-            // This is the odd-parity twin of the block above. When k is even, the block above
-            // increments k, so this block's parity check fails on the same frame. The ungated
-            // "10/8/16" terms can still let both blocks run.
+            // This is the odd-parity twin of the block above. When the block above runs it makes k
+            // odd, but it also clears fg and moves pospl, so this block cannot run in the same
+            // frame.
             if ((Input.GetKey("w") | sw.dir == 8) & player.transform.position == pospl & fg & fgf & fgm & k % 2 == 1 && array2D[(int)pospl.x, (int)pospl.y + 1] == 0| array2D[(int)pospl.x, (int)pospl.y + 1] == 10 | array2D[(int)pospl.x, (int)pospl.y + 1] == 8 | array2D[(int)pospl.x, (int)pospl.y + 1] == 16)
             {
                 fg = false;

@@ -196,8 +196,8 @@ public class MinecsdmScript:MonoBehaviour
                 brd.fg = false;
                 player.gameObject.GetComponent<SpriteRenderer>().sprite = brd.r2;
                 brd.n = 6;
-                // The player marker advances half a cell, which appears to be the player script's
-                // own step size.
+                // The player target advances half a cell; the manager's n == 6 block adds the other
+                // half.
                 brd.pospl = brd.pospl + Vector3.right / 2;
                 ka--;
                 xa = 90 * ka;
@@ -239,7 +239,7 @@ public class MinecsdmScript:MonoBehaviour
         Destroy(gameObject,0.5f);
         }
     /// <summary>
-    /// This coroutine is never started from the code shown.
+    /// Nothing starts this coroutine.
     /// </summary>
     IEnumerator wait()
         {

@@ -274,7 +274,7 @@ public class MoroZiSnake : MonoBehaviour
         }
     }
         /// <summary>
-        /// Flip is not called from the code shown.
+        /// Nothing calls Flip.
         /// </summary>
         public void Flip()
              {

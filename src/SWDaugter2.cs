@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Same tile behavior as SWDaugh2csd1, but bound to a Level14Manager board.
+/// Same tile behavior as SWDaugh2csd1, on a Level2Manager board.
 /// </summary>
 public class SWDaugter2 : MonoBehaviour
 {

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Push handler for the downward-firing emitter (SamLazBLEBO): stands one cell under the emitter,
-/// whose grid code is 8, and shoves it one cell down when the player is directly above.
+/// Push handler for the left-firing emitter (SamLazBLEBO): stands on a cell the emitter, whose
+/// grid code is 8, may hold, and shoves it one cell down when the player is directly above.
 /// </summary>
 public class SamLazaBack21 : MonoBehaviour
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Upward-only push handler for the downward-firing emitter, for a cell where pushing down is not
+/// Upward-only push handler for the left-firing emitter, for a cell where pushing down is not
 /// offered.
 /// </summary>
 public class SamLazaBack23 : MonoBehaviour

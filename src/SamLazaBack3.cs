@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Leftward push handler for the upward-firing emitter (SamLazBHu3, grid code 7); the player must
+/// Leftward push handler for the downward-firing emitter (SamLazBHu3, grid code 7); the player must
 /// stand to the right.
 /// </summary>
 public class SamLazaBack3 : MonoBehaviour

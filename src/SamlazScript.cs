@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Pushable emitter carrying three beam segments laz1..laz3 that slide with it; it uses
-/// Level3lazManager and its own speed.
+/// Level2Manager and its own speed.
 /// </summary>
 public class SamlazScript : MonoBehaviour
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Same logic as Stone2csdmines, bound to Level2csdm1Manager.
+/// Same logic as Stone2csdmines, bound to Level2Manager.
 /// </summary>
 public class Stone2csdmines1 : MonoBehaviour
 {

@@ -34,7 +34,7 @@ public class UIManag : MonoBehaviour
 
     public void PreMain()
     {
-        // The jump to PreMain happens only when fen is set in the Inspector.
+        // The jump to PreMain happens only once fen is set, in the Inspector or by a play button.
         if (fen)
         {
             SceneManager.LoadScene("PreMain");

@@ -66,7 +66,7 @@ public class WDLaz : MonoBehaviour
                 }
 
                 pos += Vector3.down;
-                // k counts the cells fallen; nothing shown reads it.
+                // k counts the cells fallen; nothing reads it.
                 k++;
             }
             
